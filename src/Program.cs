@@ -1,0 +1,41 @@
+using System;
+using System.Windows.Forms;
+
+namespace DreamboxManagerSuite
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // The version string is compared with the stored one to detect a first run after an
+            // update.
+            System.Reflection.Assembly oAssembly = System.Reflection.Assembly.GetExecutingAssembly();
+            System.Version AppVersion = oAssembly.GetName().Version;
+            string AppVersionStr = AppVersion.ToString();
+            try
+            {
+                if (Properties.Settings.Default.ApplicationVersion != AppVersion.ToString())
+                {
+                    // Upgrade pulls settings from the previous version's store, then the new
+                    // version is saved so it runs once per version.
+                    Properties.Settings.Default.Upgrade();
+                    Properties.Settings.Default.ApplicationVersion = AppVersionStr;
+                    Properties.Settings.Default.Save();
+                }
+            }
+            catch (Exception ex)
+            {
+                // A broken settings file ends startup here rather than opening the main window.
+                MessageBox.Show("There is a problem with your DreamboxManagerSuite config file.\nPlease contact www.support.example\nError Message:" + ex.Message);
+                return;
+            }
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new frmMain());
+        }
+    }
+}
