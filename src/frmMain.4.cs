@@ -61,6 +61,9 @@ namespace DreamboxManagerSuite {
             splitContainerTimerlist.Visible = false;
             splitContainerMovielist.Visible = false;
             splitContainerPlugin.Visible = false;
+
+            panelVLCHandle = new vlcPanelHandle { formHandle = this };
+            panelVLCHandle.AssignHandle(panelVLC.Handle);
         }
 
         private void dataGridViewChannelList_MouseUp(object sender, MouseEventArgs e) {

@@ -10,7 +10,17 @@ using DreamboxManagerSuite.Properties;
 
 namespace DreamboxManagerSuite {
     public partial class frmMain : Form {
-        private enum SuitePanel { Television, Movie, Timer, Plugin };
+        private enum SuitePanel { Television, Movie, Timer, Plugin, TV = Television, menuStripMain = Television };
+
+        private vlcPanelHandle panelVLCHandle;
+
+        /// <summary>
+        /// Called by vlcPanelHandle on a right-click in the video: toggles whole-window mode as the toolbar button does.
+        /// </summary>
+        public void vlcFullscreen(bool full)
+        {
+            toolStripButtonFullWindowsScreen.Checked = full;
+        }
 
         private void startPluginSearch()
         {
