@@ -75,7 +75,6 @@ namespace DreamboxManagerSuite {
                     dataGridViewChannelList.CurrentCell.Selected = false;
                     dataGridViewChannelList.Rows[hit.RowIndex].Cells[0].Selected = true;
                     dataGridViewChannelList.CurrentCell = dataGridViewChannelList.SelectedCells[0];
-                    intChannelListGridRow = dataGridViewChannelList.CurrentCell.RowIndex;
                     if (dataGridViewChannelList.CurrentCell != null) {
                         if (intChannelListGridRow != dataGridViewChannelList.CurrentCell.RowIndex) {
                             timerServiceListChange.Stop();

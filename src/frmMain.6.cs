@@ -493,12 +493,11 @@ namespace DreamboxManagerSuite
 
             if (cProfile != null)
             {
-                // A new plugin list is created on every visit to this panel, but it is only filled
-                // when the grid is still empty.
-                Pluginlist = new clsPluginList(cProfile);
-
+                // A new plugin list is created and filled only when the grid is still empty, so the
+                // rows shown stay backed by their list.
                 if (clsCustomDataGridViewPlugins.RowCount == 0)
                 {
+                    Pluginlist = new clsPluginList(cProfile);
                     FillPluginList();
                 }
             }
@@ -536,7 +535,8 @@ namespace DreamboxManagerSuite
                     break;
             }
 
-            // The handler is attached on each fill of the new list object before the fill starts.
+            // The handler is attached once per list object before the fill starts.
+            Pluginlist.PluginListFilledCompleted -= new clsPluginList.PluginListFilledCompletedEventHandler(PluginListFilledCompleted);
             Pluginlist.PluginListFilledCompleted += new clsPluginList.PluginListFilledCompletedEventHandler(PluginListFilledCompleted);
             Pluginlist.fillPluginList();
         }
@@ -662,6 +662,8 @@ namespace DreamboxManagerSuite
                 //Clear FilterString and set "all" when reload button clicked and sender not null
                 if(sender != null)
                 {
+                    // A new list object, so a profile change reloads from the newly selected receiver.
+                    Pluginlist = new clsPluginList(cProfile);
                     toolStripTextBoxSearchPlugin.Text = "";
                     toolStripComboBoxViewPluginlist.SelectedIndex = 0;
                 }

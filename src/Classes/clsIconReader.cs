@@ -35,11 +35,18 @@ namespace DreamboxManagerSuite.Classes
             else
                 flags += Shell32.SHGFI_LARGEICON;
 
-            Shell32.SHGetFileInfo(name,
-                Shell32.FILE_ATTRIBUTE_NORMAL,
-                ref shfi,
-                (uint)Marshal.SizeOf(shfi),
-                flags);
+            try
+            {
+                Shell32.SHGetFileInfo(name,
+                    Shell32.FILE_ATTRIBUTE_NORMAL,
+                    ref shfi,
+                    (uint)Marshal.SizeOf(shfi),
+                    flags);
+            }
+            catch (System.DllNotFoundException)
+            {
+                return DrawIcon(size, false).ToBitmap();
+            }
 
             // Clone first so the handle can be destroyed right after while the returned image
             // stays valid.
@@ -65,17 +72,51 @@ namespace DreamboxManagerSuite.Classes
                 flags += Shell32.SHGFI_LARGEICON;
 
             // No path is needed; the directory attribute alone gives the generic folder icon.
-            Shell32.SHGetFileInfo(null,
-                Shell32.FILE_ATTRIBUTE_DIRECTORY,
-                ref shfi,
-                (uint)System.Runtime.InteropServices.Marshal.SizeOf(shfi),
-                flags);
+            try
+            {
+                Shell32.SHGetFileInfo(null,
+                    Shell32.FILE_ATTRIBUTE_DIRECTORY,
+                    ref shfi,
+                    (uint)System.Runtime.InteropServices.Marshal.SizeOf(shfi),
+                    flags);
+            }
+            catch (System.DllNotFoundException)
+            {
+                return DrawIcon(size, true);
+            }
 
             // Copy (clone) the returned icon to a new object, thus allowing us to 
             // call DestroyIcon immediately
             Icon icon = (Icon)Icon.FromHandle(shfi.hIcon).Clone();
             User32.DestroyIcon(shfi.hIcon);
             return icon;
+        }
+
+        /// <summary>
+        /// Stands in where shell32 is missing (mono off Windows): a plain folder or page.
+        /// </summary>
+        private static Icon DrawIcon(IconSize size, bool folder)
+        {
+            int pixels = (IconSize.Small == size) ? 16 : 32;
+            using (Bitmap bm = new Bitmap(pixels, pixels))
+            {
+                using (Graphics gr = Graphics.FromImage(bm))
+                {
+                    gr.ScaleTransform(pixels / 16f, pixels / 16f);
+                    if (folder)
+                    {
+                        gr.FillRectangle(Brushes.Goldenrod, 1, 2, 6, 3);
+                        gr.FillRectangle(Brushes.Gold, 1, 4, 14, 10);
+                        gr.DrawRectangle(Pens.DarkGoldenrod, 1, 4, 14, 10);
+                    }
+                    else
+                    {
+                        gr.FillRectangle(Brushes.White, 3, 1, 10, 14);
+                        gr.DrawRectangle(Pens.Gray, 3, 1, 10, 14);
+                    }
+                }
+                return Icon.FromHandle(bm.GetHicon());
+            }
         }
     }
 }

@@ -241,7 +241,12 @@ namespace DreamboxManagerSuite.Classes
         private void WriteCallback(IAsyncResult iar)
         {
             NetworkStream stream = (NetworkStream)iar.AsyncState;
-            stream.EndWrite(iar);
+            // The last command's prompt may come back and close the socket before this runs.
+            try
+            {
+                stream.EndWrite(iar);
+            }
+            catch (ObjectDisposedException) { }
         }
 
     }

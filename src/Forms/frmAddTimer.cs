@@ -583,7 +583,7 @@ namespace DreamboxManagerSuite.Forms
         {
             Initialize();
             clsLanguage.IntializeControl(this.Controls);
-            this.Text = clsLanguage.GetString("Edit timer");
+            this.Text = clsLanguage.GetString("Add new timer");
             cProfile = Profile;
         }
 
@@ -858,6 +858,7 @@ namespace DreamboxManagerSuite.Forms
                 cNewTimer.JustPlay = comboBoxAction.SelectedIndex;
                 cNewTimer.AfterEvent = comboBoxAfterEventDo.SelectedIndex;
                 cNewTimer.EventID = EventID;
+                cNewTimer.Disabled = cE2Timer != null && cE2Timer.Disabled;
 
                 this.UseWaitCursor = true;
                 if (cE2Timer != null)

@@ -456,8 +456,8 @@ namespace DreamboxManagerSuite.Forms
                         // ".." entries appear in the grid but never become tree nodes.
                         if (ftp.isDirectory && ftp.FileName != "..")
                         {
-                            // Child keys here are the bare FileName rather than a full path, so
-                            // Find on a full path will not match them.
+                            // Child keys are the FileName, which clsFTPItem holds as the full
+                            // path, so Find on a full path matches them.
                             TreeNode[] nodes2 = curdir.Nodes.Find(ftp.FileName, true);
                             if (nodes2.GetLength(0) == 0)
                             {
