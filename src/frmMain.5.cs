@@ -254,6 +254,10 @@ namespace DreamboxManagerSuite
         {
             // One watcher is created per existing logical drive, because the folder Explorer drops
             // into can be on any drive.
+            // Only the Windows shell's drop creates the marker file; elsewhere the logical drives are
+            // mount points such as /proc, which cannot be watched.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
             String[] drives = Environment.GetLogicalDrives();
 
             foreach (String dr in drives)
