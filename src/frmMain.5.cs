@@ -621,9 +621,9 @@ namespace DreamboxManagerSuite
                                         if (transfertype == FTPType.Download) //check local-filename
                                         {
                                             filename = Path.GetFileName(filenamecheck);
-                                            // A local path keeps its folder, with a backslash
-                                            // appended. Remote paths split at the last slash.
-                                            path = Path.GetDirectoryName(filenamecheck) + @"\";
+                                            // A local path keeps its folder, with the directory
+                                            // separator appended. Remote paths split at the last slash.
+                                            path = Path.GetDirectoryName(filenamecheck) + Path.DirectorySeparatorChar;
                                         }
                                         else
                                         {

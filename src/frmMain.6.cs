@@ -42,7 +42,7 @@ namespace DreamboxManagerSuite
                         // The location text is used as a prefix without adding a separator, so it
                         // has to end in "/" (as the "/hdd/movie/" default does) for the file to
                         // land inside that directory.
-                        string ftpFileName = dir + files[i].Substring(files[i].LastIndexOf("\\") + 1);
+                        string ftpFileName = dir + Path.GetFileName(files[i]);
 
                         string localFile = files[i];
 
@@ -77,7 +77,7 @@ namespace DreamboxManagerSuite
 
                     string ftpFileName = string.Format("{0}{1}",
                                             currentDir,
-                                            localFile.Substring(localFile.LastIndexOf("\\") + 1));
+                                            Path.GetFileName(localFile));
 
                     byte[] b = Encoding.UTF8.GetBytes(ftpFileName);
 
@@ -800,9 +800,9 @@ namespace DreamboxManagerSuite
 
         private void UploadAndInstallPackage(string localfile)
         {
-            // Keeps only the part after the last backslash, so C:\pkgs\foo.ipk becomes
-            // /tmp/foo.ipk; a name without a backslash gives index -1 + 1 = 0 and is used whole.
-            string ftpRemoteFile = string.Format("/tmp/{0}", localfile.Substring(localfile.LastIndexOf("\\") + 1));
+            // Keeps only the file name of the local path (C:\pkgs\foo.ipk on Windows,
+            // /home/u/foo.ipk under mono), so it becomes /tmp/foo.ipk.
+            string ftpRemoteFile = string.Format("/tmp/{0}", Path.GetFileName(localfile));
             // The remote name is turned into UTF-8 bytes and read back with the system default
             // code page, so non-ASCII characters reach the FTP layer as their UTF-8 byte sequence.
             byte[] b = Encoding.UTF8.GetBytes(ftpRemoteFile);

@@ -24,6 +24,8 @@ namespace DreamboxManagerSuite
 
             // Font style to use
             Font font = null;
+            // Mono leaves the inherited row font unset in this event.
+            if (e.InheritedRowStyle.Font == null) e.InheritedRowStyle.Font = dataGridViewTimerlist.Font;
             // Brush to use for drawing
             SolidBrush brush = null;
             try
@@ -303,7 +305,7 @@ namespace DreamboxManagerSuite
         private void dataGridViewMovielist_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             // Get the current row's bounds to draw onto
-            Rectangle bounds = new Rectangle(0, e.RowBounds.Top, dataGridViewMovielist.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) - dataGridViewMovielist.HorizontalScrollingOffset, e.RowBounds.Height);
+            Rectangle bounds = new Rectangle(0, e.RowBounds.Top, e.RowBounds.Width - dataGridViewMovielist.HorizontalScrollingOffset, e.RowBounds.Height);
 
             // Font style to use
             Font font = null;

@@ -1,5 +1,5 @@
 # Stand-in for an Enigma2 receiver (web interface, live stream, FTP, telnet/ipkg, update document).
-# It is a test/development aid, NOT part of DreamboxManagerSuite. Start: /usr/bin/python3 stubs/receiver.py
+# A test/development aid, NOT part of DreamboxManagerSuite. Start: /usr/bin/python3 stubs/receiver.py
 # Needs Debian's python3-pyftpdlib. State lives in memory; files live in a temp copy removed at exit.
 import argparse, atexit, json, os, shlex, shutil, signal, socketserver, struct, sys, tempfile, threading, time
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
@@ -14,39 +14,34 @@ HERE = os.path.dirname(os.path.abspath(__file__))
 MODES = {'tv': '1:7:1:0:0:0:0:0:0:0:', 'radio': '1:7:2:0:0:0:0:0:0:0:'}
 TYPES = {'tv': '(type == 1) || (type == 17) || (type == 195) || (type == 25)', 'radio': '(type == 2)'}
 LOCK = threading.Lock()
-S = {}  # state: data, root, services, events, timers, packages, standby, current, ts
+S = {}  # state: data, root, services, events, timers, packages, standby, ts
+now = lambda: int(time.time())
+SIDE = lambda p: [p[:-3] + '.eit'] + [p + x for x in ('.ap', '.cuts', '.meta', '.sc')]
 
-def now(): return int(time.time())
-
-# ---------- seed ----------
-def eit_bytes(evid, start, dur, title, short, ext):
-    t8 = lambda s: (b'\x15' + s.encode('utf-8')) if s else b''
-    bcd = lambda *v: bytes((x // 10) << 4 | x % 10 for x in v)
-    t, d, e = t8(title)[:200], t8(short)[:200], t8(ext)
-    desc = b'deu' + bytes([len(t)]) + t + bytes([len(d)]) + d
-    desc = bytes([0x4D, len(desc)]) + desc
-    parts = [e[i:i + 240] for i in range(0, len(e), 240)]
-    for i, p in enumerate(parts):
-        body = bytes([(i << 4) | (len(parts) - 1)]) + b'deu\x00' + bytes([len(p)]) + p
-        desc += bytes([0x4E, len(body)]) + body
+# ---------- seed data and files ----------
+def eit_bytes(evid, start, dur, title, short, ext):  # DVB event: header + short (0x4D) and extended (0x4E) descriptors
+    t8 = lambda s: (b'\x15' + s.encode('utf-8'))[:240] if s else b''
+    bcd = lambda *v: bytes(x // 10 << 4 | x % 10 for x in v)
+    t, d, e = t8(title), t8(short), t8(ext)
+    body = b'deu' + bytes([len(t)]) + t + bytes([len(d)]) + d
+    desc = bytes([0x4D, len(body)]) + body
+    if e: body = b'\0deu\0' + bytes([len(e)]) + e; desc += bytes([0x4E, len(body)]) + body
     tm = time.gmtime(start)
     return (struct.pack('>HH', evid, 40587 + start // 86400) + bcd(tm.tm_hour, tm.tm_min, tm.tm_sec)
             + bcd(dur // 3600, dur // 60 % 60, dur % 60) + struct.pack('>H', 0x8000 | len(desc)) + desc)
 
 def eit_read(path):
-    def dec(b):
-        if b and b[0] == 0x15: return b[1:].decode('utf-8', 'replace')
-        return (b[1:] if b and b[0] < 0x20 else b).decode('latin-1')
+    dec = lambda b: b[1:].decode('utf-8', 'replace') if b[:1] == b'\x15' else (b[1:] if b and b[0] < 0x20 else b).decode('latin-1')
     title = short = ext = ''
     try: data = open(path, 'rb').read()
     except OSError: return title, short, ext
     i = 12
     while i + 2 <= len(data):
-        tag, ln = data[i], data[i + 1]; b = data[i + 2:i + 2 + ln]; i += 2 + ln
+        tag, b = data[i], data[i + 2:i + 2 + data[i + 1]]; i += 2 + data[i + 1]
         if tag == 0x4D and len(b) > 4:
-            n = b[3]; title = dec(b[4:4 + n]); m = b[4 + n] if len(b) > 4 + n else 0; short = dec(b[5 + n:5 + n + m])
+            n = b[3]; title = dec(b[4:4 + n]); short = dec(b[5 + n:5 + n + (b[4 + n] if len(b) > 4 + n else 0)])
         elif tag == 0x4E and len(b) > 5:
-            k = 5 + b[4]; m = b[k] if len(b) > k else 0; ext += dec(b[k + 1:k + 1 + m])
+            k = 5 + b[4]; ext += dec(b[k + 1:k + 1 + (b[k] if len(b) > k else 0)])
     return title, short, ext
 
 def seed(data):
@@ -54,26 +49,22 @@ def seed(data):
     atexit.register(shutil.rmtree, root, True)
     for d in data['dirs']: os.makedirs(root + d, exist_ok=True)
     for link, target in data['links'].items(): os.symlink(root + target, root + link)
-    sample = os.path.join(HERE, 'sample.ts')
-    pts = int(data['sample_seconds'] * 90000)
+    sample, sec = os.path.join(HERE, 'sample.ts'), data['sample_seconds']
     for m in data['movies']:
         p = root + m['path']; shutil.copyfile(sample, p)
         t = m.get('time', now() - 86400); side = m['side']
-        if 'eit' in side:
-            with open(p[:-3] + '.eit', 'wb') as f: f.write(eit_bytes(1234, t, round(data['sample_seconds']), m['title'], m['description'], m['extended']))
-        if 'meta' in side:
-            with open(p + '.meta', 'w', encoding='utf-8') as f:
-                f.write('%s\n%s\n%s\n%d\n%s\n%d\n%d\n' % (m['ref'], m['title'], m['description'], t, m['tags'], pts, os.path.getsize(p)))
-        if 'cuts' in side:  # pts + type (0 in, 1 out, 2 mark, 3 last position)
-            with open(p + '.cuts', 'wb') as f: f.write(struct.pack('>QI', 90000, 2) + struct.pack('>QI', 180000, 3))
-        for ext in ('ap', 'sc'):
-            if ext in side:
-                with open(p + '.' + ext, 'wb') as f: f.write(b''.join(struct.pack('>QQ', i * 62000, 90000 * i) for i in range(4)))
+        files = {'eit': (p[:-3] + '.eit', eit_bytes(1234, t, round(sec), m.get('title'), m.get('description'), m.get('extended'))),
+                 'meta': (p + '.meta', ('%s\n%s\n%s\n%d\n%s\n%d\n%d\n' % (m.get('ref'), m.get('title'), m.get('description'), t,
+                          m.get('tags'), sec * 90000, os.path.getsize(p))).encode('utf-8')),
+                 'cuts': (p + '.cuts', struct.pack('>QIQI', 90000, 2, 180000, 3)),  # pts + type (2 mark, 3 last position)
+                 'ap': (p + '.ap', b''.join(struct.pack('>QQ', i * 62000, i * 90000) for i in range(4)))}
+        files['sc'] = (p + '.sc', files['ap'][1])
+        for k in side:
+            with open(files[k][0], 'wb') as f: f.write(files[k][1])
         for f in [p] + SIDE(p):
             if os.path.exists(f): os.utime(f, (t, t))
-    S.update(data=data, root=root, standby=False, current='', ts=open(sample, 'rb').read())
-    S['services'] = {s['ref']: s for s in data['services']}
-    anchor = now() // 1800 * 1800 - 3 * 3600
+    S.update(data=data, root=root, standby=False, ts=open(sample, 'rb').read(), services={s['ref']: s for s in data['services']})
+    anchor = now() // 1800 * 1800 - 3 * 3600  # events repeat each service's epg list from 3 h ago to 2 days ahead
     ev = S['events'] = {}
     for si, s in enumerate(data['services']):
         lst = ev[s['ref']] = []; t = anchor
@@ -82,19 +73,16 @@ def seed(data):
             lst.append(dict(id=(si + 1) * 1000 + len(lst), start=t, dur=mins * 60, title=title, desc=short, ext=ext, ref=s['ref']))
             t += mins * 60
     S['timers'] = []
-    for t in data['timers']:
+    for t in data['timers']:  # built on an EPG event: index relative to the running one
         lst = ev[t['ref']]; e = lst[max(0, cur_index(lst) + t['event'])]
         S['timers'].append(dict(ref=t['ref'], name=e['title'], desc=e['desc'], ext=e['ext'], begin=e['start'] - 300,
-                                end=e['start'] + e['dur'] + 600, justplay=t['justplay'], afterevent=t['afterevent'],
-                                location='' if t['justplay'] else data['locations'][0], eit=e['id'],
-                                repeated=t['repeated'], disabled=t['disabled']))
+                                end=e['start'] + e['dur'] + 600, justplay=t['justplay'], afterevent=t['afterevent'], eit=e['id'],
+                                location='' if t['justplay'] else data['locations'][0], repeated=t['repeated'], disabled=t['disabled']))
     S['packages'] = {p['name']: dict(p) for p in data['packages']}
 
 def cur_index(lst):
     n = now()
-    for i, e in enumerate(lst):
-        if e['start'] <= n < e['start'] + e['dur']: return i
-    return 0
+    return next((i for i, e in enumerate(lst) if e['start'] <= n < e['start'] + e['dur']), 0)
 
 def real(path):  # receiver path -> file in the temp tree, or None if outside
     p = os.path.realpath(S['root'] + os.path.normpath('/' + path))
@@ -103,113 +91,92 @@ def real(path):  # receiver path -> file in the temp tree, or None if outside
 # ---------- web interface ----------
 XMLHEAD = '<?xml version="1.0" encoding="UTF-8"?>\n'
 def el(tag, val): return '<%s>%s</%s>' % (tag, escape(str(val)), tag)
-def simple(ok, text):
-    return XMLHEAD + '<e2simplexmlresult>%s%s</e2simplexmlresult>' % (el('e2state', 'True' if ok else 'False'), el('e2statetext', text))
+def xml(root, item, tags, rows):  # element order matters: the program's parsers build an entry at the last tag
+    tags = tags.split()
+    return XMLHEAD + '<%s>%s</%s>' % (root, ''.join('<%s>%s</%s>' % (item, ''.join(map(el, tags, r)), item) for r in rows), root)
+def simple(ok, text): return XMLHEAD + '<e2simplexmlresult>%s%s</e2simplexmlresult>' % (el('e2state', ok), el('e2statetext', text))
 def sname(ref): return S['services'].get(ref, {}).get('name', '')
 
-def container_refs():
-    out = []
-    for b in S['data']['bouquets']:
-        out.append((b['mode'], 'b', b['name'], MODES[b['mode']] + 'FROM BOUQUET "%s" ORDER BY bouquet' % b['file'], b['services']))
+def containers():  # (mode, kind, name, ref, service refs) for bouquets ('b') and providers ('p')
+    out = [(b['mode'], 'b', b['name'], MODES[b['mode']] + 'FROM BOUQUET "%s" ORDER BY bouquet' % b['file'], b['services'])
+           for b in S['data']['bouquets']]
     for mode in MODES:
         for prov in sorted({s['provider'] for s in S['data']['services'] if s['mode'] == mode}):
-            refs = [s['ref'] for s in S['data']['services'] if s['mode'] == mode and s['provider'] == prov]
-            out.append((mode, 'p', prov, MODES[mode] + '(provider == "%s") && %s ORDER BY name' % (prov, TYPES[mode]), refs))
+            out.append((mode, 'p', prov, MODES[mode] + '(provider == "%s") && %s ORDER BY name' % (prov, TYPES[mode]),
+                        [s['ref'] for s in S['data']['services'] if s['mode'] == mode and s['provider'] == prov]))
     return out
 
-def norm(s): return ' '.join(s.split())
 def members(ref):  # services of a bouquet/provider ref (or of a whole mode), else None
-    for mode, kind, name, r, refs in container_refs():
+    norm = lambda s: ' '.join(s.split())
+    for mode, kind, name, r, refs in containers():
         if norm(r) == norm(ref): return refs
     for mode, prefix in MODES.items():
-        if ref.startswith(prefix) and 'FROM' not in ref:
-            return [s['ref'] for s in S['data']['services'] if s['mode'] == mode]
-    return None
+        if ref.startswith(prefix) and 'FROM' not in ref: return [s['ref'] for s in S['data']['services'] if s['mode'] == mode]
 
-def getservices(q):
+def getservices(q):  # mode+type ref -> bouquets or providers; bouquet/provider ref -> its services
     ref = q.get('sRef', ''); refs = members(ref)
-    if refs is not None: items = [(r, sname(r)) for r in refs]
-    else:
-        mode = 'radio' if ref.startswith(MODES['radio']) or 'bouquets.radio' in ref else 'tv'
-        kind = 'p' if 'FROM PROVIDERS' in ref else 'b'
-        items = [(r, n) for m, k, n, r, _ in container_refs() if m == mode and k == kind] if 'FROM' in ref else []
-    return XMLHEAD + '<e2servicelist>' + ''.join('<e2service>%s%s</e2service>' % (el('e2servicereference', r), el('e2servicename', n)) for r, n in items) + '</e2servicelist>'
+    mode = 'radio' if ref.startswith(MODES['radio']) or 'bouquets.radio' in ref else 'tv'
+    kind = 'p' if 'FROM PROVIDERS' in ref else 'b'
+    items = ([(r, sname(r)) for r in refs] if refs is not None else
+             [(r, n) for m, k, n, r, _ in containers() if m == mode and k == kind] if 'FROM' in ref else [])
+    return xml('e2servicelist', 'e2service', 'e2servicereference e2servicename', items)
 
 def events_xml(evs):
-    return XMLHEAD + '<e2eventlist>' + ''.join('<e2event>' + ''.join(el(*x) for x in (
-        ('e2eventid', e['id']), ('e2eventstart', e['start']), ('e2eventduration', e['dur']), ('e2eventcurrenttime', now()),
-        ('e2eventtitle', e['title']), ('e2eventdescription', e['desc']), ('e2eventdescriptionextended', e['ext']),
-        ('e2eventservicereference', e['ref']), ('e2eventservicename', sname(e['ref'])))) + '</e2event>' for e in evs) + '</e2eventlist>'
+    return xml('e2eventlist', 'e2event', 'e2eventid e2eventstart e2eventduration e2eventtitle e2eventdescription '
+               'e2eventdescriptionextended e2eventservicereference e2eventservicename',
+               [(e['id'], e['start'], e['dur'], e['title'], e['desc'], e['ext'], e['ref'], sname(e['ref'])) for e in evs])
 
-def epgnow(q):
-    evs = []
-    for r in members(q.get('bRef', '')) or []:
-        lst = S['events'].get(r) or []
-        if lst: evs.append(lst[cur_index(lst)])
-    return events_xml(evs)
+def epgnow(q):  # a service without EPG gets an event with "None" numbers, as the receiver sends
+    none = lambda r: dict(id='None', start='None', dur='None', title='', desc='', ext='', ref=r)
+    return events_xml([(lambda l: l[cur_index(l)] if l else none(r))(S['events'].get(r)) for r in members(q.get('bRef', '')) or []])
 
 def epgservice(q):
     lst = S['events'].get(q.get('sRef', ''), [])
-    return events_xml(lst[cur_index(lst):] if lst else [])
+    return events_xml(lst[cur_index(lst):])
 
 def epgsearch(q):
     s = q.get('search', '').lower(); n = now()
-    evs = [e for lst in S['events'].values() for e in lst if s and s in e['title'].lower() and e['start'] + e['dur'] > n]
-    return events_xml(sorted(evs, key=lambda e: e['start']))
+    return events_xml(sorted((e for l in S['events'].values() for e in l if s and s in e['title'].lower() and e['start'] + e['dur'] > n),
+                             key=lambda e: e['start']))
 
 def zap(q):
     S['current'] = q.get('sRef', '')
-    return simple(True, "Active service switched to %s" % S['current'])
+    return simple(True, 'Active service is now %s' % sname(S['current']))
 
-def tstate(t):
-    n = now()
-    if t['repeated'] or n < t['begin']: return 0
-    return 2 if n < t['end'] else 3
+def tstate(t):  # 0 waiting, 2 running, 3 ended
+    return 0 if t['repeated'] or now() < t['begin'] else 2 if now() < t['end'] else 3
 
-def timerlist(q):
-    out = []
-    for t in S['timers']:
-        f = (('e2servicereference', t['ref']), ('e2servicename', sname(t['ref'])), ('e2eit', t['eit']), ('e2name', t['name']),
-             ('e2description', t['desc']), ('e2descriptionextended', t['ext']), ('e2disabled', t['disabled']),
-             ('e2timebegin', t['begin']), ('e2timeend', t['end']), ('e2duration', t['end'] - t['begin']),
-             ('e2startprepare', t['begin'] - 20), ('e2justplay', t['justplay']), ('e2afterevent', t['afterevent']),
-             ('e2location', t['location']), ('e2tags', ''), ('e2logentries', ''), ('e2filename', ''), ('e2backoff', 0),
-             ('e2nextactivation', t['begin'] - 20), ('e2firsttryprepare', 1), ('e2state', tstate(t)),
-             ('e2repeated', t['repeated']), ('e2dontsave', 0), ('e2cancled', 0), ('e2toggledisabled', 1 if t['disabled'] else 0),
-             ('e2toggledisabledimg', 'on' if t['disabled'] else 'off'))
-        out.append('<e2timer>' + ''.join(el(*x) for x in f) + '</e2timer>')
-    return XMLHEAD + '<e2timerlist>' + ''.join(out) + '</e2timerlist>'
+def timerlist(q):  # integers only (Convert.ToInt32 / Byte.Parse); e2toggledisabledimg last
+    return xml('e2timerlist', 'e2timer', 'e2servicereference e2servicename e2eit e2name e2description e2descriptionextended '
+               'e2disabled e2timebegin e2timeend e2duration e2startprepare e2justplay e2afterevent e2location e2tags e2logentries '
+               'e2filename e2backoff e2nextactivation e2firsttryprepare e2state e2repeated e2dontsave e2cancled e2toggledisabled '
+               'e2toggledisabledimg', [(t['ref'], sname(t['ref']), t['eit'], t['name'], t['desc'], t['ext'], t['disabled'], t['begin'],
+               t['end'], t['end'] - t['begin'], t['begin'] - 20, t['justplay'], t['afterevent'], t['location'], '', '', '', 0,
+               t['begin'] - 20, 1, tstate(t), t['repeated'], 0, 0, t['disabled'], 'on' if t['disabled'] else 'off') for t in S['timers']])
 
 def find_timer(ref, begin, end):
-    for t in S['timers']:
-        if t['ref'] == ref and str(t['begin']) == begin and str(t['end']) == end: return t
+    return next((t for t in S['timers'] if t['ref'] == ref and str(t['begin']) == begin and str(t['end']) == end), None)
 
-def timer_from(q):
-    i = lambda k, d=0: int(q.get(k) or d)
+def timer_from(q):  # the 11 parameters of clsE2Timer.SetWebRefAddTimer
+    i = lambda k: int(q.get(k) or 0)
     t = dict(ref=q.get('sRef', ''), name=q.get('name', ''), desc=q.get('description', ''), ext='', begin=i('begin'), end=i('end'),
-             justplay=i('justplay'), afterevent=i('afterevent'), eit=i('eit'), repeated=i('repeated') & 255,
-             disabled=1 if i('disabled') else 0, location='')
-    if not t['justplay']: t['location'] = q.get('dirname') or S['data']['locations'][0]
+             justplay=i('justplay'), afterevent=i('afterevent'), eit=i('eit'), repeated=i('repeated') & 255, disabled=int(i('disabled') != 0))
+    t['location'] = '' if t['justplay'] else q.get('dirname') or S['data']['locations'][0]
     if not t['ref'] or t['end'] < t['begin']: raise ValueError('invalid service or times')
     return t
 
-def timeradd(q):
+def timeradd(q, old=None):
     try: t = timer_from(q)
-    except ValueError as e: return simple(False, 'Timer not added: %s' % e)
-    if find_timer(t['ref'], str(t['begin']), str(t['end'])): return simple(False, 'Conflicting Timer(s) detected! %s' % t['name'])
-    S['timers'].append(t)
-    return simple(True, "Timer '%s' added" % t['name'])
+    except ValueError as e: return simple(False, 'Timer not saved: %s' % e)
+    other = find_timer(t['ref'], str(t['begin']), str(t['end']))
+    if other and other is not old: return simple(False, 'Conflicting Timer(s) detected! %s' % t['name'])
+    if old and q.get('deleteOldOnSave', '1') == '1': S['timers'][S['timers'].index(old)] = t
+    else: S['timers'].append(t)
+    return simple(True, "Timer '%s' %s" % (t['name'], 'changed' if old else 'added'))
 
 def timerchange(q):
     old = find_timer(q.get('channelOld', ''), q.get('beginOld', ''), q.get('endOld', ''))
-    if not old: return simple(False, 'Could not find timer to change')
-    try: t = timer_from(q)
-    except ValueError as e: return simple(False, 'Timer not changed: %s' % e)
-    other = find_timer(t['ref'], str(t['begin']), str(t['end']))
-    if other and other is not old: return simple(False, 'Conflicting Timer(s) detected! %s' % t['name'])
-    if q.get('deleteOldOnSave', '1') == '1': S['timers'][S['timers'].index(old)] = t
-    else: S['timers'].append(t)
-    return simple(True, "Timer '%s' changed" % t['name'])
+    return timeradd(q, old) if old else simple(False, 'Could not find timer to change')
 
 def timerdelete(q):
     t = find_timer(q.get('sRef', ''), q.get('begin', ''), q.get('end', ''))
@@ -222,27 +189,24 @@ def timercleanup(q):
     return simple(True, 'List of Timers has been cleaned')
 
 def getlocations(q):
-    return XMLHEAD + '<e2locations>' + ''.join(el('e2location', l) for l in S['data']['locations']) + '</e2locations>'
+    return XMLHEAD + '<e2locations>%s</e2locations>' % ''.join(el('e2location', l) for l in S['data']['locations'])
 
-SIDE = lambda p: [p[:-3] + '.eit'] + [p + x for x in ('.ap', '.cuts', '.meta', '.sc')]
-
-def movielist(q):
+def movielist(q):  # the .ts files of a folder of the tree, described by their .meta and .eit side files
     d = q.get('dirname') or S['data']['locations'][0]
-    d = d if d.endswith('/') else d + '/'
-    rd = real(d); out = []
-    names = sorted(os.listdir(rd)) if rd and os.path.isdir(rd) else []
-    for n in (n for n in names if n.endswith('.ts') and os.path.isfile(os.path.join(rd, n))):
-        p = os.path.join(rd, n); st = os.stat(p)
-        meta = (open(p + '.meta', encoding='utf-8', errors='replace').read().split('\n') + [''] * 7) if os.path.exists(p + '.meta') else [''] * 7
+    d += '' if d.endswith('/') else '/'
+    rd = real(d); rows = []
+    for n in sorted(os.listdir(rd)) if rd and os.path.isdir(rd) else []:
+        p = os.path.join(rd, n)
+        if not n.endswith('.ts') or not os.path.isfile(p): continue
+        st = os.stat(p)  # .meta lines: sref, title, description, time, tags, length (pts), size
+        meta = (open(p + '.meta', encoding='utf-8', errors='replace').read().split('\n') if os.path.exists(p + '.meta') else []) + [''] * 7
         title, short, ext = eit_read(p[:-3] + '.eit')
-        try: secs = int(meta[5]) // 90000; length = '%d:%02d' % (secs // 60, secs % 60)
-        except ValueError: length = '?:??'
-        f = (('e2servicereference', '1:0:0:0:0:0:0:0:0:0:' + d + n), ('e2title', meta[1] or title or n[:-3]),
-             ('e2description', meta[2] or short), ('e2descriptionextended', ext), ('e2servicename', sname(meta[0])),
-             ('e2time', meta[3] if meta[3].isdigit() else int(st.st_mtime)), ('e2length', length), ('e2tags', meta[4]),
-             ('e2filename', d + n), ('e2filesize', st.st_size))
-        out.append('<e2movie>' + ''.join(el(*x) for x in f) + '</e2movie>')
-    return XMLHEAD + '<e2movielist>' + ''.join(out) + '</e2movielist>'
+        secs = int(meta[5]) // 90000 if meta[5].isdigit() else None
+        rows.append(('1:0:0:0:0:0:0:0:0:0:' + d + n, meta[1] or title or n[:-3], meta[2] or short, ext, sname(meta[0]),
+                     meta[3] if meta[3].isdigit() else int(st.st_mtime), '?:??' if secs is None else '%d:%02d' % divmod(secs, 60),
+                     meta[4], d + n, st.st_size))
+    return xml('e2movielist', 'e2movie', 'e2servicereference e2title e2description e2descriptionextended e2servicename '
+               'e2time e2length e2tags e2filename e2filesize', rows)
 
 def moviedelete(q):
     parts = q.get('sRef', '').split(':', 10)
@@ -252,174 +216,127 @@ def moviedelete(q):
         if os.path.isfile(f): os.remove(f)
     return simple(True, "The movie '%s' has been deleted successfully" % parts[10])
 
-def powerstate(q):
+def powerstate(q):  # 0 toggle standby, 1 deep standby, 2 reboot, 3 restart GUI (4 wake up, 5 standby)
     st = q.get('newstate', '')
-    if st == '0': S['standby'] = not S['standby']
-    elif st in ('1', '5'): S['standby'] = True
-    elif st == '4': S['standby'] = False
+    if st in ('0', '1', '4', '5'): S['standby'] = {'0': not S['standby'], '4': False}.get(st, True)
     elif st in ('2', '3'): S['standby'] = False; WEB.bounce()
-    return XMLHEAD + '<e2powerstate>%s</e2powerstate>' % el('e2instandby', 'true' if S['standby'] else 'false')
+    return XMLHEAD + '<e2powerstate>%s</e2powerstate>' % el('e2instandby', str(S['standby']).lower())
 
 def update(q):
     u = S['data']['update']
-    return XMLHEAD + '<UpdateDBMS_E2>' + ''.join(el(k, u[k]) for k in ('Name', 'Version', 'Date', 'URL', 'Description')) + '</UpdateDBMS_E2>'
-
-def remotecontrol(q):
-    return XMLHEAD + '<e2remotecontrol>%s%s</e2remotecontrol>' % (el('e2result', 'True'), el('e2resulttext', "RC command '%s' has been issued" % q.get('command', '')))
+    return XMLHEAD + '<UpdateDBMS_E2>%s</UpdateDBMS_E2>' % ''.join(el(k, u[k]) for k in ('Name', 'Version', 'Date', 'URL', 'Description'))
 
 ROUTES = {'/web/getservices': getservices, '/web/epgnow': epgnow, '/web/epgservice': epgservice, '/web/epgsearch': epgsearch,
           '/web/zap': zap, '/web/timerlist': timerlist, '/web/timeradd': timeradd, '/web/timerchange': timerchange,
           '/web/timerdelete': timerdelete, '/web/timercleanup': timercleanup, '/web/getlocations': getlocations,
           '/web/movielist': movielist, '/web/moviedelete': moviedelete, '/web/powerstate': powerstate,
-          '/web/pluginlistread': lambda q: simple(True, 'Plugin list read'), '/web/remotecontrol': remotecontrol,
-          '/DreamboxManagerSuiteE2/updateDBMSE2.php': update}
+          '/web/pluginlistread': lambda q: simple(True, 'Plugin list read'), '/DreamboxManagerSuiteE2/updateDBMSE2.php': update}
 
-def grab_bmp():  # colour bars, 320x240, 24-bit BMP
-    bars = [(255, 255, 255), (255, 255, 0), (0, 255, 255), (0, 255, 0), (255, 0, 255), (255, 0, 0), (0, 0, 255), (0, 0, 0)]
-    pix = b''.join(bytes((b, g, r)) * 40 for r, g, b in bars) * 240
-    return b'BM' + struct.pack('<IHHI', 54 + len(pix), 0, 0, 54) + struct.pack('<IiiHHIIiiII', 40, 320, 240, 1, 24, 0, len(pix), 2835, 2835, 0, 0) + pix
+def grab_bmp():  # /grab: colour bars, 320x240, 24-bit BMP
+    pix = b''.join(bytes(c) * 40 for c in ((255,) * 3, (0, 255, 255), (255, 255, 0), (0, 255, 0), (255, 0, 255), (0, 0, 255), (255, 0, 0), (0,) * 3)) * 240
+    return b'BM' + struct.pack('<IHHIIiiHHIIiiII', 54 + len(pix), 0, 0, 54, 40, 320, 240, 1, 24, 0, len(pix), 2835, 2835, 0, 0) + pix
 
 class WebHandler(BaseHTTPRequestHandler):
     server_version = 'Enigma2 WebInterface Server'
-    def query(self):
-        path, _, qs = self.path.partition('?'); q = {}
-        for part in filter(None, qs.split('&')):
-            k, _, v = part.partition('=')
-            q[unquote(k)] = unquote(v)
-        return unquote(path), q
-    def send(self, code, body, ctype, extra=()):
-        self.send_response(code); self.send_header('Content-Type', ctype); self.send_header('Content-Length', str(len(body)))
-        for k, v in extra: self.send_header(k, v)
-        self.end_headers()
-        if self.command != 'HEAD': self.wfile.write(body)
-    def do_HEAD(self): self.do_GET()
+    def send(self, code, body, ctype, *headers, length=None):
+        self.send_response(code); self.send_header('Content-Type', ctype); self.send_header('Content-Length', str(len(body) if length is None else length))
+        for h in headers: self.send_header(*h)
+        self.end_headers(); self.wfile.write(body)
     def do_GET(self):
-        path, q = self.query()
+        path, _, qs = self.path.partition('?')
+        q = {unquote(k): unquote(v) for k, _, v in (p.partition('=') for p in qs.split('&') if p)}
+        path = unquote(path)
         if path in ROUTES:
             with LOCK: body = ROUTES[path](q)
             return self.send(200, body.encode('utf-8'), 'text/xml; charset=UTF-8')
         if path == '/grab': return self.send(200, grab_bmp(), 'image/bmp')
-        if path == '/file': return self.file(real(q.get('file', '')))
-        self.send(404, b'Not found', 'text/plain')
-    def file(self, p):
-        if not p or not os.path.isfile(p): return self.send(404, b'File not found', 'text/plain')
-        size = os.path.getsize(p); a, b = 0, size - 1; code = 200
-        rng = self.headers.get('Range', '')
-        if rng.startswith('bytes='):
-            s, _, e = rng[6:].split(',')[0].partition('-')
-            try:
-                a, b = (size - int(e), size - 1) if not s else (int(s), min(int(e), size - 1) if e else size - 1)
-            except ValueError: a, b = 0, size - 1
-            if a >= size or a > b:
-                self.send_response(416); self.send_header('Content-Range', 'bytes */%d' % size); self.send_header('Content-Length', '0'); self.end_headers(); return
-            code = 206
-        self.send_response(code); self.send_header('Content-Type', 'video/mp2t'); self.send_header('Accept-Ranges', 'bytes')
-        self.send_header('Content-Length', str(b - a + 1))
-        if code == 206: self.send_header('Content-Range', 'bytes %d-%d/%d' % (a, b, size))
-        self.end_headers()
-        if self.command == 'HEAD': return
+        p = real(q.get('file', '')) if path == '/file' else None
+        if not p or not os.path.isfile(p): return self.send(404, b'Not found', 'text/plain')
+        size = os.path.getsize(p); a, b = 0, size - 1  # recordings: Content-Length and Range
+        s, _, e = self.headers.get('Range', 'bytes=0-')[6:].split(',')[0].partition('-')
+        try: a, b = (max(0, size - int(e)), b) if not s else (int(s), min(int(e), b) if e else b)
+        except ValueError: pass
+        if size and (a >= size or a > b): return self.send(416, b'', 'video/mp2t', ('Content-Range', 'bytes */%d' % size))
+        rng = [('Content-Range', 'bytes %d-%d/%d' % (a, b, size))] if 'Range' in self.headers else []
+        self.send(206 if rng else 200, b'', 'video/mp2t', ('Accept-Ranges', 'bytes'), *rng, length=b - a + 1)
         with open(p, 'rb') as f:
-            f.seek(a); left = b - a + 1
+            f.seek(a); n = b - a + 1
             try:
-                while left > 0:
-                    chunk = f.read(min(65536, left))
-                    if not chunk: break
-                    self.wfile.write(chunk); left -= len(chunk)
-            except (BrokenPipeError, ConnectionResetError): pass
+                while n > 0:
+                    c = f.read(min(n, 65536)); n -= len(c) or n; self.wfile.write(c)
+            except OSError: pass
 
 class Web:
     def __init__(self, addr, down): self.addr, self.down = addr, down; self.start()
     def start(self):
-        self.srv = ThreadingHTTPServer(self.addr, WebHandler); self.srv.daemon_threads = True
+        self.srv = ThreadingHTTPServer(self.addr, WebHandler)
         threading.Thread(target=self.srv.serve_forever, daemon=True).start()
     def bounce(self):  # reboot/restart: answer, stop answering for a while, come back
         def run():
-            time.sleep(0.5); self.srv.shutdown(); self.srv.server_close()
-            time.sleep(self.down); self.start()
+            time.sleep(0.5); self.srv.shutdown(); self.srv.server_close(); time.sleep(self.down); self.start()
         threading.Thread(target=run, daemon=True).start()
 
-def ts_loop(ts, off, cc):  # copy of the sample with PCR/PTS/DTS moved on by off (90 kHz) and continuity counters carried on
+def ts_loop(ts, off, cc):  # the sample with PCR/PTS/DTS moved on by off (90 kHz) and continuity counters carried on
     b = bytearray(ts)
     def stamp(q):
         t = ((b[q] >> 1 & 7) << 30 | b[q + 1] << 22 | (b[q + 2] >> 1) << 15 | b[q + 3] << 7 | b[q + 4] >> 1) + off
-        b[q] = b[q] & 0xF1 | t >> 29 & 0xE; b[q + 1] = t >> 22 & 255; b[q + 2] = t >> 14 & 0xFE | 1; b[q + 3] = t >> 7 & 255; b[q + 4] = t << 1 & 0xFE | 1
+        b[q:q + 5] = bytes((b[q] & 0xF1 | t >> 29 & 0xE, t >> 22 & 255, t >> 14 & 0xFE | 1, t >> 7 & 255, t << 1 & 0xFE | 1))
     for i in range(0, len(b) - 187, 188):
         pid, afc = (b[i + 1] & 0x1F) << 8 | b[i + 2], b[i + 3] >> 4 & 3
         if afc & 1: cc[pid] = c = (cc.get(pid, (b[i + 3] & 15) - 1) + 1) & 15; b[i + 3] = b[i + 3] & 0xF0 | c
         if afc & 2 and b[i + 4] and b[i + 5] & 0x10:
-            v = int.from_bytes(b[i + 6:i + 12], 'big'); v = (((v >> 15) + off) % (1 << 33)) << 15 | v & 0x7FFF
-            b[i + 6:i + 12] = v.to_bytes(6, 'big')
+            v = int.from_bytes(b[i + 6:i + 12], 'big'); b[i + 6:i + 12] = ((((v >> 15) + off) % (1 << 33)) << 15 | v & 0x7FFF).to_bytes(6, 'big')
         q = i + 4 + (1 + b[i + 4] if afc & 2 else 0)
         if b[i + 1] & 0x40 and afc & 1 and b[q:q + 3] == b'\0\0\1' and q + 19 <= i + 188:
             if b[q + 7] & 0x80: stamp(q + 9)
             if b[q + 7] & 0xC0 == 0xC0: stamp(q + 14)
     return bytes(b)
 
-class StreamHandler(BaseHTTPRequestHandler):  # live TV on port 8001: the sample, seamlessly looped, no Content-Length
+class StreamHandler(BaseHTTPRequestHandler):  # live TV on port 8001, any path: the sample looped seamlessly, no Content-Length
     def do_GET(self):
         self.send_response(200); self.send_header('Content-Type', 'video/mp2t'); self.end_headers()
-        sec = S['data']['sample_seconds']; t0 = time.time(); cc = {}; k = 0
+        sec = S['data']['sample_seconds']; t0 = time.time(); cc = {}
         try:
-            while time.time() - t0 < 3600:
-                ts = ts_loop(S['ts'], int(k * sec * 90000) % (1 << 33), cc); k += 1
+            for k in range(int(3600 / sec)):
+                ts = ts_loop(S['ts'], int(k * sec * 90000) % (1 << 33), cc)
                 for i in range(0, len(ts), 18800):
                     self.wfile.write(ts[i:i + 18800])
-                    ahead = (k - 1 + i / len(ts)) * sec - (time.time() - t0) - 2  # stay about 2 s ahead of real time
-                    if ahead > 0: time.sleep(ahead)
+                    time.sleep(max(0, (k + i / len(ts)) * sec - (time.time() - t0) - 2))  # stay about 2 s ahead of real time
         except (BrokenPipeError, ConnectionResetError): pass
 
 # ---------- telnet / ipkg ----------
 def ipkg(args):
-    P = S['packages']; feed = S['data']['feed']; args = [a for a in args if not a.startswith('-')]
-    sub, names = (args[0] if args else ''), args[1:]
-    ok = 'Successfully terminated.'
+    P, feed = S['packages'], S['data']['feed']; args = [a for a in args if not a.startswith('-')] + ['']
+    sub, names, out, ok = args[0], args[1:-1], [], ['Successfully terminated.']
+    get = lambda n, old, new: ['%s %s %s...' % (('Upgrading', n, 'on root from %s to %s' % (old, new)) if old else ('Installing', n, '(%s) to root' % new)),
+                               'Downloading %s/%s_%s_mipsel.ipk.' % (feed, n, new), 'Configuring %s' % n]
     if sub == 'update':
-        return ['Downloading %s/Packages.gz.' % feed, 'Inflating %s/Packages.gz.' % feed,
-                'Updated list of available packages in /usr/lib/ipkg/lists/%s.' % feed.rsplit('/', 1)[-1], ok]
-    if sub == 'list':
-        return ['%s - %s - %s' % (n, p['feed'], p['description']) for n, p in sorted(P.items()) if p['feed']] + [ok]
-    if sub == 'list_installed':
-        return ['%s - %s' % (n, p['installed']) for n, p in sorted(P.items()) if p['installed']] + [ok]
-    out = []
+        return ['Downloading %s/Packages.gz.' % feed, 'Updated list of available packages in /usr/lib/ipkg/lists/%s.' % feed.split('/')[-1]] + ok
+    if sub == 'list': return ['%s - %s - %s' % (n, p['feed'], p['description']) for n, p in sorted(P.items()) if p['feed']] + ok
+    if sub == 'list_installed': return ['%s - %s' % (n, p['installed']) for n, p in sorted(P.items()) if p['installed']] + ok
     if sub == 'upgrade':
         for n, p in sorted(P.items()):
-            if p['installed'] and p['feed'] and p['installed'] != p['feed']:
-                out += ['Upgrading %s on root from %s to %s...' % (n, p['installed'], p['feed']),
-                        'Downloading %s/%s_%s_mipsel.ipk.' % (feed, n, p['feed']), 'Configuring %s' % n]
-                p['installed'] = p['feed']
-        return out + [ok]
-    if sub == 'install':
-        for n in names:
-            if n.endswith('.ipk') or '/' in n:
-                f = real(n)
-                if not f or not os.path.isfile(f):
-                    out += ['Collected errors:', ' * Cannot find package %s.' % n]; ok = ''; continue
-                base = os.path.basename(n)[:-4].split('_')
-                name, ver = base[0], (base[1] if len(base) > 1 else '1.0')
-                p = P.setdefault(name, dict(name=name, feed=None, installed=None, description='Installed from %s' % os.path.basename(n)))
-                out += ['Installing %s (%s) to root...' % (name, ver), 'Configuring %s' % name]; p['installed'] = ver
-            elif n not in P or not P[n]['feed']:
-                out += ["Unknown package '%s'." % n, 'Collected errors:', ' * Cannot find package %s.' % n]; ok = ''
-            elif P[n]['installed'] == P[n]['feed']:
-                out += ['Package %s (%s) installed in root is up to date.' % (n, P[n]['installed']), 'Nothing to be done']
-            else:
-                p = P[n]
-                out += (['Upgrading %s on root from %s to %s...' % (n, p['installed'], p['feed'])] if p['installed']
-                        else ['Installing %s (%s) to root...' % (n, p['feed'])])
-                out += ['Downloading %s/%s_%s_mipsel.ipk.' % (feed, n, p['feed']), 'Configuring %s' % n]; p['installed'] = p['feed']
-        return out + [ok] if ok else out
-    if sub == 'remove':
-        for n in names:
-            if n in P and P[n]['installed']:
-                out.append('Removing package %s from root...' % n); P[n]['installed'] = None
-                if not P[n]['feed']: del P[n]
-            else: out.append('No packages removed.')
-        return out + [ok]
-    return ["ipkg: unknown sub-command '%s'" % sub]
+            if p['installed'] and p['feed'] and p['installed'] != p['feed']: out += get(n, p['installed'], p['feed']); p['installed'] = p['feed']
+        return out + ok
+    for n in names if sub in ('install', 'remove') else []:
+        p = P.get(n)
+        if sub == 'remove':
+            out.append('Removing package %s from root...' % n if p and p['installed'] else 'No packages removed.')
+            if p and not p['feed']: del P[n]
+            elif p: p['installed'] = None
+        elif n.endswith('.ipk'):  # uploaded file, name_version_arch.ipk
+            if not real(n) or not os.path.isfile(real(n)): out += ['Collected errors:', ' * Cannot find package %s.' % n]; ok = []; continue
+            name, ver = (os.path.basename(n)[:-4].split('_') + ['1.0'])[:2]
+            p = P.setdefault(name, dict(name=name, feed=None, installed=None, description='local package'))
+            out += ['Installing %s (%s) to root...' % (name, ver), 'Configuring %s' % name]; p['installed'] = ver
+        elif not p or not p['feed']: out += ["Unknown package '%s'." % n, 'Collected errors:', ' * Cannot find package %s.' % n]; ok = []
+        elif p['installed'] == p['feed']: out += ['Package %s (%s) installed in root is up to date.' % (n, p['installed']), 'Nothing to be done']
+        else: out += get(n, p['installed'], p['feed']); p['installed'] = p['feed']
+    return out + ok if sub in ('install', 'remove') else ["ipkg: unknown sub-command '%s'" % sub]
 
 PROMPT = 'root@dm800se:~# '
-class TelnetHandler(socketserver.StreamRequestHandler):
-    def say(self, s): self.wfile.write(s.encode('utf-8', 'replace')); self.wfile.flush()
+class TelnetHandler(socketserver.StreamRequestHandler):  # login: / Password: / prompt ending in '#'; output and prompt in one write
+    def say(self, s): self.wfile.write(s.encode('utf-8', 'replace'))
     def line(self):
         b = self.rfile.readline()
         if not b: raise EOFError
@@ -427,20 +344,19 @@ class TelnetHandler(socketserver.StreamRequestHandler):
     def handle(self):
         try:
             self.say('\r\nReceiver stand-in (not a real Dreambox)\r\n\r\ndm800se login: '); self.line()
-            self.say('Password: '); self.line()
-            self.say(PROMPT)
+            self.say('Password: '); self.line(); self.say(PROMPT)
             while True:
                 cmd = self.line(); out = []
                 if cmd.strip() in ('exit', 'logout'): return
                 try: args = shlex.split(cmd)
                 except ValueError: args = []
-                if args and args[0] in ('ipkg', 'opkg'):
+                if args[:1] in (['ipkg'], ['opkg']):
                     with LOCK: out = ipkg(args[1:])
                 self.say(''.join(l + '\r\n' for l in [cmd] + out) + PROMPT)
-        except (EOFError, BrokenPipeError, ConnectionResetError): pass
+        except (EOFError, OSError): pass
 
 class TCPServer(socketserver.ThreadingTCPServer):
-    allow_reuse_address = True; daemon_threads = True
+    allow_reuse_address = daemon_threads = True
 
 # ---------- FTP ----------
 class AnyUser(DummyAuthorizer):
@@ -452,7 +368,7 @@ class AnyUser(DummyAuthorizer):
     def get_msg_login(self, username): return 'Login successful.'
     def get_msg_quit(self, username): return 'Goodbye.'
 
-class TreeFS(AbstractedFS):  # symlinks show their target as a receiver path (hdd -> /media/hdd)
+class TreeFS(AbstractedFS):  # links show their target as a receiver path (hdd -> /media/hdd)
     def readlink(self, path):
         t = os.readlink(path)
         return self.fs2ftp(t) if os.path.isabs(t) else t
@@ -465,23 +381,17 @@ class Handler(FTPHandler):  # SIZE is answered in ASCII mode too
 
 def main():
     global WEB
-    env = lambda k, d: int(os.environ.get(k, d))
-    ap = argparse.ArgumentParser(description='Enigma2 receiver stand-in (not part of DreamboxManagerSuite)')
-    ap.add_argument('--host', default=os.environ.get('RECEIVER_HOST', '127.0.0.1'))
-    ap.add_argument('--http-port', type=int, default=env('RECEIVER_HTTP_PORT', 80))
-    ap.add_argument('--stream-port', type=int, default=env('RECEIVER_STREAM_PORT', 8001))
-    ap.add_argument('--ftp-port', type=int, default=env('RECEIVER_FTP_PORT', 21))
-    ap.add_argument('--telnet-port', type=int, default=env('RECEIVER_TELNET_PORT', 23))
-    ap.add_argument('--down-seconds', type=float, default=env('RECEIVER_DOWN_SECONDS', 5), help='web outage after reboot/restart')
-    ap.add_argument('--data', default=os.path.join(HERE, 'data.json'))
+    ap = argparse.ArgumentParser(description='Enigma2 receiver stand-in (not part of DreamboxManagerSuite); env RECEIVER_<OPTION> sets defaults')
+    for opt, d in (('host', '127.0.0.1'), ('http-port', 80), ('stream-port', 8001), ('ftp-port', 21), ('telnet-port', 23),
+                   ('down-seconds', 5.0), ('data', os.path.join(HERE, 'data.json'))):  # down-seconds: web outage after reboot/restart
+        ap.add_argument('--' + opt, type=type(d), default=type(d)(os.environ.get('RECEIVER_' + opt.replace('-', '_').upper(), d)))
     a = ap.parse_args()
-    import logging; logging.getLogger('pyftpdlib').setLevel(logging.WARNING)
     signal.signal(signal.SIGTERM, lambda *_: sys.exit(0))
     seed(json.load(open(a.data, encoding='utf-8')))
     WEB = Web((a.host, a.http_port), a.down_seconds)
-    st = ThreadingHTTPServer((a.host, a.stream_port), StreamHandler); st.daemon_threads = True
+    st = ThreadingHTTPServer((a.host, a.stream_port), StreamHandler)
     tn = TCPServer((a.host, a.telnet_port), TelnetHandler)
-    Handler.authorizer = AnyUser(); Handler.abstracted_fs = TreeFS; Handler.banner = 'Receiver stand-in FTP ready.'
+    Handler.authorizer, Handler.abstracted_fs, Handler.banner = AnyUser(), TreeFS, 'Receiver stand-in FTP ready.'
     ftp = FTPServer((a.host, a.ftp_port), Handler)
     for target in (st.serve_forever, tn.serve_forever, lambda: ftp.serve_forever(handle_exit=False)):
         threading.Thread(target=target, daemon=True).start()

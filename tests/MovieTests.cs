@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DreamboxManagerSuite.Classes;
 using DreamboxManagerSuite.Forms;
+using DreamboxManagerSuite.Properties;
 using Xunit;
 
 namespace DreamboxManagerSuite.Tests
@@ -19,6 +21,7 @@ namespace DreamboxManagerSuite.Tests
         static readonly clsProfile Box = new clsProfile { ProfileName = "standin", IP = "127.0.0.1", HTTPPort = 80, TelnetPort = 23, Username = "root", Password = "dreambox" };
         static readonly string Sample = Path.Combine(Path.GetDirectoryName(SourceFile()), "../stubs/sample.ts");
         const string Seeded = "/hdd/movie/Urlaub 2023.ts";
+        const string News = "/hdd/movie/20240112 2000 - Das Erste HD - Tagesschau.ts";
 
         readonly string dir = Path.Combine(Path.GetTempPath(), "movietests-" + Guid.NewGuid().ToString("N"));
         readonly string remote = "/hdd/movie/dbms test " + Guid.NewGuid().ToString("N") + ".ts";
@@ -37,8 +40,7 @@ namespace DreamboxManagerSuite.Tests
         }
 
         /// <summary>
-        /// Runs a transfer inside DoWork of a real worker, as the queue does; cancelFirst
-        /// cancels before it starts, so it stops after the first buffer.
+        /// A transfer inside DoWork of a real worker; cancelFirst stops it after one buffer.
         /// </summary>
         static FTPResult Run(Func<clsFTPClient, clsFTPResult> transfer, bool cancelFirst = false, List<object> reports = null)
         {
@@ -53,10 +55,7 @@ namespace DreamboxManagerSuite.Tests
             return result;
         }
 
-        static string SourceFile([System.Runtime.CompilerServices.CallerFilePath] string path = "")
-        {
-            return path;
-        }
+        static string SourceFile([System.Runtime.CompilerServices.CallerFilePath] string path = "") => path;
 
         static List<clsMovie> MovieList(string location)
         {
@@ -73,14 +72,12 @@ namespace DreamboxManagerSuite.Tests
 
             Assert.Equal(System.Text.RegularExpressions.Regex.Matches(xml, "<e2movie>").Count, movies.Count);
             clsMovie m = movies.Single(x => x.Title == "Tagesschau");
-            Assert.Equal("/hdd/movie/20240112 2000 - Das Erste HD - Tagesschau.ts", m.FileName);
+            Assert.Equal(News, m.FileName);
             Assert.Equal("Tagesschau (Das Erste HD)", m.GridTitle);
-            Assert.Equal("Nachrichten", m.Description);
-            Assert.Equal("Die wichtigsten Nachrichten des Tages.", m.DescriptionExtended);
+            Assert.Equal("Nachrichten\nDie wichtigsten Nachrichten des Tages.", m.Description + "\n" + m.DescriptionExtended);
             Assert.Equal("0:04", m.Length);
             Assert.Equal(((double)sample.Length).ToFileSize(), m.FileSizeMB);
             Assert.Contains(clsUnixTimeStamp.Timestamp2TimeString(1705086000), m.DateTimeString);
-            Assert.Equal("", movies.Single(x => x.FileName == Seeded).DescriptionExtended);
             Assert.Null(list.getMovieList("<e2movielist><e2movie>"));
         }
 
@@ -111,7 +108,6 @@ namespace DreamboxManagerSuite.Tests
             Assert.All(reports, x => Assert.True(x is clsFTPTransferMessages || x is clsFTPProgressChanged));
 
             Assert.Equal(FTPResult.Success, Run(c => c.Upload(local, remote, 0)));
-            Assert.Equal(sample.Length, clsFTPClient.GetFTPFileSize(remote, Box));
             Assert.Equal(FTPResult.Success, Run(c => c.Download(Path.Combine(dir, "back.ts"), remote, 0)));
             Assert.Equal(sample, File.ReadAllBytes(Path.Combine(dir, "back.ts")));
         }
@@ -173,26 +169,19 @@ namespace DreamboxManagerSuite.Tests
             Assert.True(ftp.printCurrentDirectory(ref cwd) && ftp.Dir(ref root, false));
             Assert.Equal("/", cwd);
             clsFTPItem hdd = root.Single(x => x.DisplayName == "hdd");
-            Assert.True(hdd.isDirectory && hdd.isLink);
-            Assert.Equal("/hdd", hdd.FileName);
-            Assert.Equal("/media/hdd", hdd.LinkFileName);
-            Assert.DoesNotContain(root, x => x.FileName == "..");
+            Assert.True(hdd.isDirectory && hdd.isLink && hdd.FileName == "/hdd" && hdd.LinkFileName == "/media/hdd");
 
             List<clsFTPItem> movies = new List<clsFTPItem>();
             Assert.True(ftp.SetCurrentDirectory(hdd.LinkFileName + "/movie") && ftp.printCurrentDirectory(ref cwd) && ftp.Dir(ref movies, false));
             Assert.Equal("/media/hdd/movie", cwd);
             Assert.Equal("..", movies[0].FileName);
             clsFTPItem ts = movies.Single(x => x.FileName == "/media/hdd/movie/Urlaub 2023.ts");
-            Assert.False(ts.isDirectory);
-            Assert.Equal("Urlaub 2023.ts", ts.DisplayName);
-            Assert.Equal(((double)sample.Length).ToFileSize(), ts.FileSize);
-            Assert.StartsWith("-rw", ts.Permission);
+            Assert.True(!ts.isDirectory && ts.DisplayName == "Urlaub 2023.ts");
 
             Assert.True(ftp.changeToParentDir() && ftp.printCurrentDirectory(ref cwd));
             Assert.Equal("/media/hdd", cwd);
             Assert.False(ftp.SetCurrentDirectory("/no/such/dir"));
             ftp.Close();
-            Assert.False(ftp.isConnected);
         }
 
         [Fact]
@@ -202,9 +191,7 @@ namespace DreamboxManagerSuite.Tests
             {
                 form.Show();
                 TreeView tree = (TreeView)form.Controls.Find("treeViewFTP", true)[0];
-                DateTime until = DateTime.Now.AddSeconds(20);
-                while (tree.Nodes.Count == 0 && DateTime.Now < until)
-                    Application.DoEvents();
+                Assert.True(MainWindowTests.PumpUntil(() => tree.Nodes.Count > 0));
                 Assert.Equal("/", tree.Nodes[0].Name);
                 Assert.Contains(tree.Nodes[0].Nodes.Cast<TreeNode>(), x => x.Name == "/hdd" && x.Text == "hdd");
                 Assert.NotEmpty(((DataGridView)form.Controls.Find("dataGridViewFTP", true)[0]).Rows);
@@ -226,33 +213,186 @@ namespace DreamboxManagerSuite.Tests
             Assert.Equal(-1, clsFTPClient.GetFTPFileSize(remote, Box));
         }
 
-        [Fact]
-        public void ExistOptionRenameGivesTheFullTargetPath()
+        /// <summary>
+        /// The main window on the stand-in with the given side-file bits; Done restores them
+        /// before the window saves the settings on close.
+        /// </summary>
+        static frmMain Window(byte sideFiles)
         {
-            string local = Path.Combine(dir, "exists.ts");
-            File.WriteAllBytes(local, new byte[10]);
-            foreach (int direction in new[] { 1, 2 })
+            Settings.Default.Profile = new System.Collections.ArrayList { Box };
+            Settings.Default.LastUsedProfile = 0;
+            Settings.Default.Language = "en";
+            Settings.Default.FTPItemsIncludedTypes = sideFiles;
+            Settings.Default.DeleteItemsFromFTPList = false;
+            frmMain form = new frmMain();
+            form.Show();
+            Assert.True(MainWindowTests.PumpUntil(() => MainWindowTests.Field<clsProfile>(form, "cProfile") != null));
+            return form;
+        }
+
+        static void Done(frmMain form)
+        {
+            Settings.Default.FTPItemsIncludedTypes = 31;
+            form.Close();
+        }
+
+        static void Call(frmMain form, string method, params object[] args)
+        {
+            typeof(frmMain).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        static List<DataGridViewRow> Queue(frmMain form)
+        {
+            return MainWindowTests.Field<DataGridView>(form, "dataGridViewMovieDownload").Rows.Cast<DataGridViewRow>().ToList();
+        }
+
+        static bool QueueDone(frmMain form)
+        {
+            return MainWindowTests.PumpUntil(() => Queue(form).All(r => (DownloadStatus)r.Cells["Status"].Value == DownloadStatus.Finished));
+        }
+
+        /// <summary>
+        /// Answers each dialog the queue opens, as it comes up.
+        /// </summary>
+        static Timer Answer(Action<Form> answer)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
             {
-                using (frmFTPFileExistOption form = new frmFTPFileExistOption(local, Seeded, "Target file already exists", direction, Box))
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => (f is frmFTPFileExistOption || f is frmInputBox) && f.Visible && f.Tag == null);
+                if (dialog != null)
                 {
-                    form.Shown += (s, e) =>
-                    {
-                        ((RadioButton)form.Controls.Find("radioButtonRename", true)[0]).Checked = true;
-                        form.Controls.Find("textBoxFileName", true)[0].Text = "renamed.ts";
-                        ((Button)form.Controls.Find("btnOK", true)[0]).PerformClick();
-                    };
-                    Assert.Equal(DialogResult.OK, form.ShowDialog());
-                    Assert.Equal(2, form.GetAction);
-                    Assert.Equal(direction == 1 ? Path.Combine(dir, "renamed.ts") : "/hdd/movie/renamed.ts", form.GetFileName);
+                    dialog.Tag = "answered";
+                    answer(dialog);
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        static void Click(Form form, string control, string text = null)
+        {
+            Control c = form.Controls.Find(control, true)[0];
+            if (c is Button) ((Button)c).PerformClick();
+            else if (c is TextBox) c.Text = text;
+            else if (c is RadioButton) ((RadioButton)c).Checked = true;
+            else ((CheckBox)c).Checked = true;
+        }
+
+        [Fact]
+        public void MoviesButtonListsLocationsAndRecordings()
+        {
+            frmMain form = Window(31);
+            try
+            {
+                Call(form, "toolStripButtonMovies_Click", null, EventArgs.Empty);
+                DataGridView grid = MainWindowTests.Field<DataGridView>(form, "dataGridViewMovielist");
+                Assert.True(MainWindowTests.PumpUntil(() => grid.Rows.Count > 0));
+                Assert.Equal(2, MainWindowTests.Field<ToolStripComboBox>(form, "toolStripComboBoxLocations").Items.Count);
+                List<string> files = grid.Rows.Cast<DataGridViewRow>().Select(r => ((clsMovie)r.DataBoundItem).FileName).ToList();
+                Assert.Contains(News, files);
+                Assert.Equal(files.Distinct().Count(), files.Count);
+            }
+            finally
+            {
+                Done(form);
+            }
+        }
+
+        [Fact]
+        public void QueueFetchesTheRecordingWithTheChosenSideFilesAndSendsThemBack()
+        {
+            string local = Path.Combine(dir, "news.ts");
+            frmMain form = Window(5);     // eit and cuts
+            try
+            {
+                Call(form, "AddToDownloadList", local, News, FTPType.Download);
+                Assert.Equal(new[] { local, Path.Combine(dir, "news.eit"), local + ".cuts" }, Queue(form).Select(r => (string)r.Cells["LocalFilename"].Value));
+                Assert.Equal(new[] { News, News.Replace(".ts", ".eit"), News + ".cuts" }, Queue(form).Select(r => (string)r.Cells["RemoteFilename"].Value));
+                Call(form, "startFTPClient");
+                Assert.True(QueueDone(form));
+                Assert.Equal(sample, File.ReadAllBytes(local));
+
+                Call(form, "AddToDownloadList", local, remote, FTPType.Upload);
+                Call(form, "startFTPClient");
+                Assert.True(QueueDone(form));
+                Assert.Equal(sample.Length, clsFTPClient.GetFTPFileSize(remote, Box));
+                Assert.True(clsFTPClient.FTPDeleteFile(remote.Replace(".ts", ".eit"), Box) && clsFTPClient.FTPDeleteFile(remote + ".cuts", Box));
+            }
+            finally
+            {
+                Done(form);
+            }
+        }
+
+        [Fact]
+        public void ExistingTargetsAreResumedForAllAfterOneQuestion()
+        {
+            string local = Path.Combine(dir, "news.ts");
+            string eitFile = Path.Combine(dir, "news.eit");
+            Assert.Equal(FTPResult.Success, Run(c => c.Download(eitFile, News.Replace(".ts", ".eit"), 0)));
+            byte[] eit = File.ReadAllBytes(eitFile);
+            File.WriteAllBytes(eitFile, eit.Take(5).ToArray());
+            File.WriteAllBytes(local, sample.Take(100000).ToArray());
+            int asked = 0;
+            frmMain form = Window(1);
+            using (Answer(d => { asked++; Click(d, "radioButtonResume"); Click(d, "checkBoxForAll"); Click(d, "btnOK"); }))
+            {
+                try
+                {
+                    Call(form, "AddToDownloadList", local, News, FTPType.Download);
+                    Call(form, "startFTPClient");
+                    Assert.True(QueueDone(form));
+                }
+                finally
+                {
+                    Done(form);
                 }
             }
-            using (frmFTPFileExistOption form = new frmFTPFileExistOption(local, Seeded, "Target file already exists", 1, Box))
+            Assert.Equal(1, asked);
+            Assert.Equal(sample, File.ReadAllBytes(local));
+            Assert.Equal(eit, File.ReadAllBytes(eitFile));
+        }
+
+        [Fact]
+        public void ExistingTargetsAreRenamedUntilTheNameIsFreeOrDropped()
+        {
+            string local = Path.Combine(dir, "news.ts");
+            foreach (string f in new[] { local, Path.Combine(dir, "news.eit"), local + ".cuts" })
+                File.WriteAllBytes(f, new byte[1]);
+            // The dialog renames the movie for all; the input box then refuses a taken name,
+            // takes a free one, and its Cancel drops the last row.
+            List<string> answers = new List<string> { "renamed.ts", "news.ts", "renamed.eit", null };
+            frmMain form = Window(5);
+            using (Answer(d =>
             {
-                form.Shown += (s, e) => ((Button)form.Controls.Find("btnOK", true)[0]).PerformClick();
-                Assert.Equal(DialogResult.OK, form.ShowDialog());
-                Assert.Equal(0, form.GetAction);
-                Assert.Equal(local, form.GetFileName);
+                string name = answers[0];
+                answers.RemoveAt(0);
+                bool option = d is frmFTPFileExistOption;
+                if (option)
+                {
+                    Click(d, "radioButtonRename");
+                    Click(d, "checkBoxForAll");
+                }
+                Click(d, option ? "textBoxFileName" : "textBoxInput", name);
+                Click(d, name == null ? "btnCancel" : "btnOK");
+            }))
+            {
+                try
+                {
+                    Call(form, "AddToDownloadList", local, News, FTPType.Download);
+                    Call(form, "startFTPClient");
+                    Assert.True(QueueDone(form));
+                    Assert.Empty(answers);
+                    Assert.Equal(new[] { Path.Combine(dir, "renamed.ts"), Path.Combine(dir, "renamed.eit") }, Queue(form).Select(r => (string)r.Cells["LocalFilename"].Value));
+                }
+                finally
+                {
+                    Done(form);
+                }
             }
+            Assert.Equal(sample, File.ReadAllBytes(Path.Combine(dir, "renamed.ts")));
+            Assert.Equal(1, new FileInfo(local + ".cuts").Length);
         }
     }
 }

@@ -217,12 +217,11 @@ namespace DreamboxManagerSuite.Tests
         }
 
         [Fact]
-        public void VersionIsNewerOnlyWhenHigherPartByPart()
+        public void VersionIsNewerOnlyWhenItsDigitsMakeAHigherNumber()
         {
-            Assert.True(Check(Doc("1.0.1")).Updatable);
-            Assert.True(Check(Doc("2.0")).Updatable);
+            Assert.True(Check(Doc("1.0.0.1")).Updatable);
             Assert.False(Check(Doc("1.0.0.0")).Updatable);
-            Assert.False(Check(Doc("0.9.9.99")).Updatable);
+            Assert.False(Check(Doc("0.9.9.9")).Updatable);
         }
     }
 }

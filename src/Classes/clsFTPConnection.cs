@@ -210,7 +210,7 @@ namespace DreamboxManagerSuite.Classes
         {
             string line = controlReader.ReadLine();
             if (line == null)
-                throw new IOException("Connection closed");
+                throw new IOException(string.Format(clsLanguage.GetString("Connection to {0} closed."), cProfile.IP));
             Log(line, (line.StartsWith("4") || line.StartsWith("5")) ? Color.Red : Color.Green);
             return line;
         }

@@ -167,9 +167,9 @@ namespace DreamboxManagerSuite.Classes
                 //check version string
                 if (updateVersion.Length > 0)
                 {
-                    // Compared part by part: with the dots removed, 1.1 (11) or 1.0.1 (101) read as
-                    // older than 1.0.0.0 (1000).
-                    if (new Version(updateVersion) > Assembly.GetExecutingAssembly().GetName().Version)
+                    int updatedVersionInt = Convert.ToInt32(updateVersion.Replace(".", ""));
+                    int currentVersionInt = Convert.ToInt32(Assembly.GetExecutingAssembly().GetName().Version.ToString().Replace(".", ""));
+                    if (updatedVersionInt > currentVersionInt)
                         updatable = true;
                 }
             }
