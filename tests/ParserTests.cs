@@ -20,5 +20,33 @@ namespace DreamboxManagerSuite.Tests
             Assert.Equal(clsUnixTimeStamp.Timestamp2Date(1700002700), list[0].E2EventEndDate);
             Assert.Equal("Das Erste HD: News", list[0].ChannelandDescription);
         }
+    
+        [Fact]
+        public void BouquetsAndTheirChannelsWithNowEventsComeFromTheReceiver()
+        {
+            clsProfile profile = MainWindowTests.StandIn();
+            string bouquetsRef = clsServiceType.ServiceTypeTV()[0].E2EventServiceReference;
+            string tvRef = clsServiceType.ServiceMode()[0].E2EventServiceReference;
+            var bouquets = new clsBouquetList().getBouquetList(new clsWebDreamboxClient(profile, "/web/getservices?sRef=" + System.Uri.EscapeDataString(tvRef) + System.Uri.EscapeDataString(bouquetsRef)).DownloadData());
+            Assert.Contains(bouquets, b => b.E2ServiceName == "Favourites (TV)");
+            var channels = new clsServiceList().getServiceList(new clsWebDreamboxClient(profile, "/web/epgnow?bRef=" + System.Uri.EscapeDataString(bouquets[0].E2ServiceReference)).DownloadData());
+            Assert.Contains(channels, c => c.E2EventServiceName == "Das Erste HD" && c.E2EventTitle != null && c.Readable_Timespan != "");
+        }
+
+        [Fact]
+        public void LanguageGivesGermanForAGermanCultureAndTheKeyWhenMissing()
+        {
+            try
+            {
+                clsLanguage.SetCulture("de-DE");
+                Assert.Equal("&Datei", clsLanguage.GetString("&File"));
+                Assert.Equal("Wollen Sie den Timer\n{0}\nwirklich löschen?", clsLanguage.GetString("Do you really want to delete the timer\n{0}?"));
+                Assert.Equal("no such\nkey", clsLanguage.GetString("no such\nkey"));
+            }
+            finally
+            {
+                clsLanguage.SetCulture("en-US");
+            }
+        }
     }
 }
