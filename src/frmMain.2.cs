@@ -160,6 +160,8 @@ namespace DreamboxManagerSuite
             this.dataGridViewEPG.RowPostPaint += new DataGridViewRowPostPaintEventHandler(this.dataGridViewEPG_RowPostPaint);
             this.dataGridViewEPG.RowHeightChanged += new DataGridViewRowEventHandler(this.dataGridView_RowHeightChanged);
             this.dataGridViewEPG.RowPrePaint += new DataGridViewRowPrePaintEventHandler(this.dataGridView_RowPrePaint);
+            // Mono lays out a ToolStripTextBox with no width; this keeps the designer's 200.
+            this.toolStripTextBoxEPGSearch.Control.MinimumSize = new System.Drawing.Size(200, 0);
 
             ////Design Timerlist grid
             this.dataGridViewTimerlist.MultiSelect = false;
@@ -381,6 +383,8 @@ namespace DreamboxManagerSuite
             cboViewPluginlist.Items.Add(Classes.clsLanguage.GetString("Not installed"));
             cboViewPluginlist.Items.Add(Classes.clsLanguage.GetString("Updatable"));
             cboViewPluginlist.SelectedIndex = 0;
+            // Mono lays out a ToolStripTextBox with no width; this keeps the designer's 200.
+            this.toolStripTextBoxSearchPlugin.Control.MinimumSize = new System.Drawing.Size(200, 0);
 
             ////BackgroundWorkers
             //Used for Checking for Updates

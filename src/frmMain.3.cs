@@ -3,6 +3,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
@@ -180,8 +181,9 @@ namespace DreamboxManagerSuite
 
             // The row rectangle spans only the visible columns, shifted back by the horizontal
             // scroll offset, so the description, clock icon and focus frame follow the grid when
-            // it is scrolled sideways.
-            Rectangle rectRowBounds = new Rectangle(0, e.RowBounds.Top, dataGridViewEPG.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) - dataGridViewEPG.HorizontalScrollingOffset, e.RowBounds.Height);
+            // it is scrolled sideways. The widths are summed here because Mono's GetColumnsWidth
+            // returns 0.
+            Rectangle rectRowBounds = new Rectangle(0, e.RowBounds.Top, dataGridViewEPG.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width) - dataGridViewEPG.HorizontalScrollingOffset, e.RowBounds.Height);
 
             SolidBrush b1 = null;
             SolidBrush b2 = null;
@@ -191,7 +193,8 @@ namespace DreamboxManagerSuite
             {
                 if ((e.State & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected)
                 {
-                    b1 = new SolidBrush(e.InheritedRowStyle.SelectionForeColor);
+                    // Mono leaves the inherited selection colour empty in this event.
+                    b1 = new SolidBrush(e.InheritedRowStyle.SelectionForeColor.IsEmpty ? dataGridViewEPG.DefaultCellStyle.SelectionForeColor : e.InheritedRowStyle.SelectionForeColor);
                     b2 = b1;
                 }
                 else
@@ -318,7 +321,7 @@ namespace DreamboxManagerSuite
         private void dataGrid_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             DataGridView dataGrid = (DataGridView)sender;
-            Rectangle rectRowBounds = new Rectangle(0, e.RowBounds.Top, dataGrid.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) - dataGrid.HorizontalScrollingOffset, e.RowBounds.Height);
+            Rectangle rectRowBounds = new Rectangle(0, e.RowBounds.Top, dataGrid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width) - dataGrid.HorizontalScrollingOffset, e.RowBounds.Height);
             if (dataGrid.CurrentCellAddress.Y == e.RowIndex)
             {
                 e.DrawFocus(rectRowBounds, true);
@@ -544,7 +547,7 @@ namespace DreamboxManagerSuite
             {
                 dataGridViewChannelList.CurrentCell.Selected = false;
                 dataGridViewChannelList.Rows[intChannelListGridRowRefresh].Selected = true;
-                dataGridViewChannelList.CurrentCell = dataGridViewChannelList.SelectedCells[0]; dataGridViewChannelList.FirstDisplayedScrollingRowIndex = intChannelListGridRowRefresh;
+                dataGridViewChannelList.CurrentCell = dataGridViewChannelList.Rows[intChannelListGridRowRefresh].Cells[0]; dataGridViewChannelList.FirstDisplayedScrollingRowIndex = intChannelListGridRowRefresh;
                 intChannelListGridRowRefresh = -1;
             }
         }

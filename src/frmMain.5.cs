@@ -19,11 +19,11 @@ namespace DreamboxManagerSuite
         #region Normal Movielist (Download)
         private void dataGridViewMovieDownload_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            // The row rectangle spans only the visible columns, moved left by the horizontal
-            // scroll offset so that the drawn items scroll with the grid.
+            // The row rectangle spans the row (Mono's GetColumnsWidth returns 0), moved left by the
+            // horizontal scroll offset so that the drawn items scroll with the grid.
             Rectangle rectRow = new Rectangle(0,
                                             e.RowBounds.Top,
-                                            dataGridViewMovieDownload.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) - dataGridViewMovieDownload.HorizontalScrollingOffset,
+                                            e.RowBounds.Width - dataGridViewMovieDownload.HorizontalScrollingOffset,
                                             e.RowBounds.Height);
 
             // The three brushes are disposed at the end of this block, so every draw call that

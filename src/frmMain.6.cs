@@ -400,16 +400,17 @@ namespace DreamboxManagerSuite
         #region Plugin Drawing
         void DataGridViewPlugins_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            // The width is that of the visible columns minus the horizontal scroll, so the text
-            // stays within the visible grid area.
+            // The width is that of the row minus the horizontal scroll (Mono's GetColumnsWidth
+            // returns 0), so the text stays within the visible grid area.
             var boundsRect = new Rectangle(0,
                                      e.RowBounds.Top,
-                                     clsCustomDataGridViewPlugins.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) -
-                                     clsCustomDataGridViewPlugins.HorizontalScrollingOffset,
+                                     e.RowBounds.Width - clsCustomDataGridViewPlugins.HorizontalScrollingOffset,
                                      e.RowBounds.Height);
 
             SolidBrush colour = null;
             SolidBrush highlight = null;
+            // Mono leaves the inherited selection colour unset in this event.
+            if (e.InheritedRowStyle.SelectionForeColor.IsEmpty) e.InheritedRowStyle.SelectionForeColor = clsCustomDataGridViewPlugins.DefaultCellStyle.SelectionForeColor;
 
             try
             {
@@ -580,7 +581,8 @@ namespace DreamboxManagerSuite
                 {
                     clsCustomDataGridViewPlugins.CurrentCell.Selected = false;
                     clsCustomDataGridViewPlugins.Rows[Pluginlist.RowIndex].Selected = true;
-                    clsCustomDataGridViewPlugins.CurrentCell = clsCustomDataGridViewPlugins.SelectedCells[0];
+                    // The row's own cell, as under Mono SelectedCells[0] may still be in the old row.
+                    clsCustomDataGridViewPlugins.CurrentCell = clsCustomDataGridViewPlugins.Rows[Pluginlist.RowIndex].Cells[0];
                     clsCustomDataGridViewPlugins.FirstDisplayedScrollingRowIndex = Pluginlist.RowIndex;
                     Pluginlist.RowIndex = 0;
                 }
@@ -655,7 +657,8 @@ namespace DreamboxManagerSuite
         {
             if (cProfile != null)
             {
-                //Clear
+                //Clear (a profile chosen on a first start finds no list yet)
+                if (Pluginlist == null) Pluginlist = new clsPluginList(cProfile);
                 Pluginlist.ClearPluginlist();
                 Pluginlist.RowIndex = 0;
 
@@ -915,7 +918,8 @@ namespace DreamboxManagerSuite
                     clsCustomDataGridViewPlugins.CurrentCell.Selected = false;
                     clsCustomDataGridViewPlugins.Rows[TestInfo.RowIndex].Cells[0].Selected = true;
 
-                    clsCustomDataGridViewPlugins.CurrentCell = clsCustomDataGridViewPlugins.SelectedCells[0];
+                    // The clicked cell itself, as under Mono SelectedCells[0] may still be in the old row.
+                    clsCustomDataGridViewPlugins.CurrentCell = clsCustomDataGridViewPlugins.Rows[TestInfo.RowIndex].Cells[0];
 
                     contextMenuStripPlugins.Show(clsCustomDataGridViewPlugins, new Point(e.X, e.Y));
                 }

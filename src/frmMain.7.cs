@@ -169,9 +169,10 @@ namespace DreamboxManagerSuite {
                 // any other row into the one above it. For example, with 10 rows, row 0 wraps to
                 // 10 and then becomes 9.
                 dataGridViewChannelList.Rows[--rowIndex].Cells[0].Selected = true;
-                // CurrentCell is taken from the new selection so that the grid's current row
-                // matches the highlighted channel.
-                dataGridViewChannelList.CurrentCell = dataGridViewChannelList.SelectedCells[0];
+                // CurrentCell is set to the newly selected cell so that the grid's current row
+                // matches the highlighted channel (under Mono, SelectedCells[0] may still be in
+                // the old row).
+                dataGridViewChannelList.CurrentCell = dataGridViewChannelList.Rows[rowIndex].Cells[0];
                 timerPreviousNextChannelSelectionUsed.Start();
             }
         }
@@ -195,7 +196,7 @@ namespace DreamboxManagerSuite {
                 if(rowIndex == dataGridViewChannelList.RowCount - 1) rowIndex = -1;
                 dataGridViewChannelList.CurrentCell.Selected = false;
                 dataGridViewChannelList.Rows[++rowIndex].Cells[0].Selected = true;
-                dataGridViewChannelList.CurrentCell = dataGridViewChannelList.SelectedCells[0];
+                dataGridViewChannelList.CurrentCell = dataGridViewChannelList.Rows[rowIndex].Cells[0];
                 timerPreviousNextChannelSelectionUsed.Start();
             }
         }

@@ -3,6 +3,7 @@ using DreamboxManagerSuite.Classes;
 using DreamboxManagerSuite.Forms;
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Net;
 using System.Threading;
 using System.Windows.Forms;
@@ -20,12 +21,15 @@ namespace DreamboxManagerSuite
         private void dataGridViewTimerlist_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             // Get the current row's bounds to draw onto
-            Rectangle bounds = new Rectangle(0, e.RowBounds.Top, dataGridViewTimerlist.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) - dataGridViewTimerlist.HorizontalScrollingOffset, e.RowBounds.Height);
+            // The widths are summed here because Mono's GetColumnsWidth returns 0.
+            Rectangle bounds = new Rectangle(0, e.RowBounds.Top, dataGridViewTimerlist.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width) - dataGridViewTimerlist.HorizontalScrollingOffset, e.RowBounds.Height);
 
             // Font style to use
             Font font = null;
-            // Mono leaves the inherited row font unset in this event.
+            // Mono leaves the inherited row font and text colours unset in this event.
             if (e.InheritedRowStyle.Font == null) e.InheritedRowStyle.Font = dataGridViewTimerlist.Font;
+            if (e.InheritedRowStyle.ForeColor.IsEmpty) e.InheritedRowStyle.ForeColor = dataGridViewTimerlist.DefaultCellStyle.ForeColor;
+            if (e.InheritedRowStyle.SelectionForeColor.IsEmpty) e.InheritedRowStyle.SelectionForeColor = dataGridViewTimerlist.DefaultCellStyle.SelectionForeColor;
             // Brush to use for drawing
             SolidBrush brush = null;
             try
@@ -314,6 +318,8 @@ namespace DreamboxManagerSuite
             // When the row is selected, brush and brush2 are the same object, and the finally
             // block then disposes it twice.
             SolidBrush brush2 = null;
+            // Mono leaves the inherited selection colour unset in this event.
+            if (e.InheritedRowStyle.SelectionForeColor.IsEmpty) e.InheritedRowStyle.SelectionForeColor = dataGridViewMovielist.DefaultCellStyle.SelectionForeColor;
             try
             {
                 // Determine brush color to use based on currently selected state (e.g. selected, default)

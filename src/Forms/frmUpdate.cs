@@ -247,7 +247,9 @@ namespace DreamboxManagerSuite.Forms
 
         private void linkLabelDownload_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start(linkLabelDownload.Text);
+            // Mono cannot open a URL through the shell, so there the desktop's xdg-open opens it.
+            try { Process.Start(linkLabelDownload.Text); }
+            catch (Win32Exception) { Process.Start("xdg-open", linkLabelDownload.Text); }
         }
 
         private void btnClose_Click(object sender, EventArgs e)
