@@ -19,13 +19,15 @@ namespace DreamboxManagerSuite
         #region Normal Movielist (Download)
         private void dataGridViewMovieDownload_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            // The row rectangle spans the row (Mono's GetColumnsWidth returns 0), moved left by the
-            // horizontal scroll offset so that the drawn items scroll with the grid.
+            // The row rectangle spans only the visible columns, moved left by the horizontal
+            // scroll offset so that the drawn items scroll with the grid.
             Rectangle rectRow = new Rectangle(0,
                                             e.RowBounds.Top,
-                                            e.RowBounds.Width - dataGridViewMovieDownload.HorizontalScrollingOffset,
+                                            dataGridViewMovieDownload.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) - dataGridViewMovieDownload.HorizontalScrollingOffset,
                                             e.RowBounds.Height);
 
+            // Mono leaves the inherited selection colour unset in this event.
+            if (e.InheritedRowStyle.SelectionForeColor.IsEmpty) e.InheritedRowStyle.SelectionForeColor = dataGridViewMovieDownload.DefaultCellStyle.SelectionForeColor;
             // The three brushes are disposed at the end of this block, so every draw call that
             // uses rowforebrush must stay inside it.
             using (SolidBrush forecolorbrush = new SolidBrush(e.InheritedRowStyle.ForeColor), forecolorbrushSelected = new SolidBrush(e.InheritedRowStyle.SelectionForeColor), timebrush = new SolidBrush(Color.Blue))

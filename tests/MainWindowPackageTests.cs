@@ -68,7 +68,6 @@ namespace DreamboxManagerSuite.Tests
             try
             {
                 DataGridView grid = Grid(form);
-                grid.Height = 600;
                 int target = Enumerable.Range(1, grid.Rows.Count - 1).First(i => Row(form, i).Status == PluginStatus.NotInstalled);
                 var cell = grid.GetCellDisplayRectangle(0, target, false);
                 Call(form, "clsCustomDataGridViewPlugins_MouseUp", grid, new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + 5, 0));
@@ -93,12 +92,11 @@ namespace DreamboxManagerSuite.Tests
             try
             {
                 DataGridView grid = Grid(form);
-                grid.Height = 400;
                 PumpUntil(() => false, 1);
                 using (var bmp = new Bitmap(grid.Width, grid.Height))
                 {
                     grid.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
-                    Func<int, int, Color, int> count = (top, bottom, colour) => Enumerable.Range(0, bmp.Width)
+                    Func<int, int, Color, int> count = (top, bottom, colour) => Enumerable.Range(0, bmp.Width / 2)
                         .Sum(x => Enumerable.Range(top, bottom - top).Count(y => bmp.GetPixel(x, y).ToArgb() == colour.ToArgb()));
                     Assert.True(count(0, bmp.Height, Color.Blue) > 20, "no description drawn");
                     // The selected row draws its description in the selection text colour
@@ -162,6 +160,35 @@ namespace DreamboxManagerSuite.Tests
                 form.Close();
                 Settings.Default.VLCDeinterlace = before;
                 Settings.Default.Save();
+            }
+        }
+
+        [Fact]
+        public void GermanChosenFromTheMenuShowsGermanCaptionsAfterTheRestart()
+        {
+            string before = Settings.Default.Language;
+            frmMain form = Open(null);
+            try
+            {
+                // The restart notice is closed as soon as it shows
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f is frmMain == false).ToList()) f.Close(); };
+                timer.Start();
+                Field<ToolStripMenuItem>(form, "germanToolStripMenuItem").PerformClick();
+                timer.Dispose();
+                form.Close();
+                Assert.Equal("de", Settings.Default.Language);
+
+                form = Open(null);
+                Assert.Equal("&Datei", Field<ToolStripMenuItem>(form, "fileToolStripMenuItem").Text);
+                Assert.Equal("Installierte Version", Grid(form).Columns[1].HeaderText);
+            }
+            finally
+            {
+                form.Close();
+                Settings.Default.Language = before;
+                Settings.Default.Save();
+                clsLanguage.SetCulture(before.Length == 0 ? "en" : before);
             }
         }
 

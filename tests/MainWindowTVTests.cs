@@ -99,11 +99,8 @@ namespace DreamboxManagerSuite.Tests
             using (var bmp = new Bitmap(Guide.Width, Guide.Height))
             {
                 Guide.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
-                int blue = 0;
-                for (int x = 0; x < bmp.Width; x++)
-                    for (int y = 0; y < bmp.Height; y++)
-                        if (bmp.GetPixel(x, y).ToArgb() == Color.Blue.ToArgb()) blue++;
-                Assert.True(blue > 20, "no description drawn");
+                int blue = Enumerable.Range(0, bmp.Width * bmp.Height).Select(i => bmp.GetPixel(i % bmp.Width, i / bmp.Width)).Count(c => c.B > 200 && c.R < 80 && c.G < 80);
+                Assert.True(blue > 100, "no description drawn in blue");
             }
         }
 
