@@ -301,7 +301,8 @@ namespace DreamboxManagerSuite
             // all cells correctly; that includes row padding if present
            // for this reason we set padding here to height of the
            // row as given by parameter e minus the preferred height
-            int BaseHeight = e.Row.GetPreferredHeight(e.Row.Index, DataGridViewAutoSizeRowMode.AllCellsExceptHeader, true) - e.Row.DefaultCellStyle.Padding.Bottom;
+            // (Mono's preferred height leaves the padding out, so nothing is taken off there)
+            int BaseHeight = e.Row.GetPreferredHeight(e.Row.Index, DataGridViewAutoSizeRowMode.AllCellsExceptHeader, true) - (Type.GetType("Mono.Runtime") == null ? e.Row.DefaultCellStyle.Padding.Bottom : 0);
             Padding newPadding = e.Row.DefaultCellStyle.Padding;
             newPadding.Bottom = e.Row.Height - BaseHeight;
             e.Row.DefaultCellStyle.Padding = newPadding;

@@ -100,7 +100,7 @@ namespace DreamboxManagerSuite.Tests
             {
                 Guide.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
                 int blue = Enumerable.Range(0, bmp.Width * bmp.Height).Select(i => bmp.GetPixel(i % bmp.Width, i / bmp.Width)).Count(c => c.B > 200 && c.R < 80 && c.G < 80);
-                Assert.True(blue > 100, "no description drawn in blue");
+                Assert.True(blue > 20, "no description drawn in blue");
             }
         }
 

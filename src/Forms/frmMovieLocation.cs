@@ -149,6 +149,9 @@ namespace DreamboxManagerSuite.Forms
             e.PaintParts &= ~DataGridViewPaintParts.Focus;
             if ((e.State & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected)
             {
+                // Mono paints the cell background over this fill when the selection colour is
+                // transparent, which hides the selected row's text.
+                e.PaintParts &= ~DataGridViewPaintParts.Background;
                 // The selection fill begins at x = 18, so the icon margin is not highlighted; the
                 // +1 covers the final pixel column.
                 Rectangle rect = new Rectangle(18, e.RowBounds.Top, e.RowBounds.Width - dataGridViewFTP.HorizontalScrollingOffset + 1 - 18, e.RowBounds.Height);
