@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
-using System.Linq;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
@@ -181,9 +180,9 @@ namespace DreamboxManagerSuite
 
             // The row rectangle spans only the visible columns, shifted back by the horizontal
             // scroll offset, so the description, clock icon and focus frame follow the grid when
-            // it is scrolled sideways. The widths are summed here because Mono's GetColumnsWidth
+            // it is scrolled sideways. The row's own width is used because Mono's GetColumnsWidth
             // returns 0.
-            Rectangle rectRowBounds = new Rectangle(0, e.RowBounds.Top, dataGridViewEPG.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width) - dataGridViewEPG.HorizontalScrollingOffset, e.RowBounds.Height);
+            Rectangle rectRowBounds = new Rectangle(0, e.RowBounds.Top, e.RowBounds.Width - dataGridViewEPG.HorizontalScrollingOffset, e.RowBounds.Height);
 
             SolidBrush b1 = null;
             SolidBrush b2 = null;
@@ -322,7 +321,7 @@ namespace DreamboxManagerSuite
         private void dataGrid_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             DataGridView dataGrid = (DataGridView)sender;
-            Rectangle rectRowBounds = new Rectangle(0, e.RowBounds.Top, dataGrid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width) - dataGrid.HorizontalScrollingOffset, e.RowBounds.Height);
+            Rectangle rectRowBounds = new Rectangle(0, e.RowBounds.Top, e.RowBounds.Width - dataGrid.HorizontalScrollingOffset, e.RowBounds.Height);
             if (dataGrid.CurrentCellAddress.Y == e.RowIndex)
             {
                 e.DrawFocus(rectRowBounds, true);

@@ -3,7 +3,6 @@ using DreamboxManagerSuite.Classes;
 using DreamboxManagerSuite.Forms;
 using System;
 using System.Drawing;
-using System.Linq;
 using System.Net;
 using System.Threading;
 using System.Windows.Forms;
@@ -21,8 +20,8 @@ namespace DreamboxManagerSuite
         private void dataGridViewTimerlist_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             // Get the current row's bounds to draw onto
-            // The widths are summed here because Mono's GetColumnsWidth returns 0.
-            Rectangle bounds = new Rectangle(0, e.RowBounds.Top, dataGridViewTimerlist.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width) - dataGridViewTimerlist.HorizontalScrollingOffset, e.RowBounds.Height);
+            // The row's own width is used because Mono's GetColumnsWidth returns 0.
+            Rectangle bounds = new Rectangle(0, e.RowBounds.Top, e.RowBounds.Width - dataGridViewTimerlist.HorizontalScrollingOffset, e.RowBounds.Height);
 
             // Font style to use
             Font font = null;
