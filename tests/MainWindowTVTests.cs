@@ -96,6 +96,8 @@ namespace DreamboxManagerSuite.Tests
         public void GuideRowsShowTheirDescriptionUnderTheTitle()
         {
             PumpUntil(() => false, 1);
+            // A selected row draws its description in the selection colour, so none is selected.
+            Guide.ClearSelection();
             using (var bmp = new Bitmap(Guide.Width, Guide.Height))
             {
                 Guide.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
