@@ -30,6 +30,7 @@ namespace DreamboxManagerSuite.Tests
             long total = 2L << 30;
             using (FileStream f = File.Create(local))
                 f.SetLength(total);     // sparse: long enough to be cancelled while running
+            Settings.Default.Reset();
             Settings.Default.Profile = new System.Collections.ArrayList { box };
             Settings.Default.LastUsedProfile = 0;
             frmMain form = new frmMain();

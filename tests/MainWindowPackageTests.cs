@@ -196,6 +196,7 @@ namespace DreamboxManagerSuite.Tests
         public void AutomaticUpdateCheckAtStartShowsTheNewVersionAndItsLinkOpens()
         {
             bool before = Settings.Default.AutomaticallyCheckForUpdates;
+            Settings.Default.Reset();
             Settings.Default.Profile = new ArrayList { StandIn() };
             Settings.Default.AutomaticallyCheckForUpdates = true;
             frmMain form = new frmMain();

@@ -27,6 +27,7 @@ namespace DreamboxManagerSuite.Tests
 
         public MainWindowTVTests()
         {
+            Settings.Default.Reset();
             Settings.Default.Profile = new ArrayList { StandIn() };
             Settings.Default.LastUsedProfile = 0;
             Settings.Default.VLCDeinterlace = Settings.Default.RadioVisualizations = 0;

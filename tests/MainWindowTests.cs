@@ -36,6 +36,7 @@ namespace DreamboxManagerSuite.Tests
         [Fact]
         public void StartsWithTheStandInProfileFillsTheChannelListAndClosesSavingSettings()
         {
+            Settings.Default.Reset();
             Settings.Default.Profile = new ArrayList { StandIn() };
             Settings.Default.LastUsedProfile = 0;
             Settings.Default.MainFormWidth = 1000;

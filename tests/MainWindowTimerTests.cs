@@ -40,6 +40,7 @@ namespace DreamboxManagerSuite.Tests
 
         static frmMain Open()
         {
+            Settings.Default.Reset();
             Settings.Default.Profile = new ArrayList { StandIn() };
             Settings.Default.LastUsedProfile = 0;
             var form = new frmMain();

@@ -219,6 +219,7 @@ namespace DreamboxManagerSuite.Tests
         /// </summary>
         static frmMain Window(byte sideFiles)
         {
+            Settings.Default.Reset();
             Settings.Default.Profile = new System.Collections.ArrayList { Box };
             Settings.Default.LastUsedProfile = 0;
             Settings.Default.Language = "en";
