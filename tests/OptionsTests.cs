@@ -21,15 +21,6 @@ namespace DreamboxManagerSuite.Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
-        static void Pump(Func<bool> done)
-        {
-            for (int i = 0; i < 200 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-        }
-
         // Fills frmProfiles' fields with a profile for the stand-in and presses Add.
         static void AddProfile(Form form, string name)
         {
@@ -199,7 +190,7 @@ namespace DreamboxManagerSuite.Tests
             {
                 form.Show();
                 var link = Find<LinkLabel>(form, "linkLabelDownload");
-                Pump(() => link.Text != "");
+                MainWindowTests.PumpUntil(() => link.Text != "", 10);
                 Assert.Equal(checker.DownloadURL, link.Text);
                 Assert.Contains(checker.Version, Find<Label>(form, "labelVersion").Text);
             }

@@ -44,11 +44,6 @@ namespace DreamboxManagerSuite.Tests
                 t.RemoveTimer(P);
         }
 
-        static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         [Fact]
         public void TimerListShowsEachTimersState()
         {
@@ -201,14 +196,14 @@ namespace DreamboxManagerSuite.Tests
             using (var pick = new frmSelectService(P))
             {
                 pick.Show();
-                var list = Get<ListBox>(pick, "listBoxServices");
+                var list = MainWindowTests.Field<ListBox>(pick, "listBoxServices");
                 list.SelectedIndex = -1;
-                Get<Button>(pick, "btnOK").PerformClick();
+                MainWindowTests.Field<Button>(pick, "btnOK").PerformClick();
                 Assert.NotEqual(DialogResult.OK, pick.DialogResult);
-                Get<ComboBox>(pick, "comboBoxMode").SelectedIndex = 1;
-                Assert.Equal("Favourites (Radio)", Get<ComboBox>(pick, "comboBoxBouquet").Text);
+                MainWindowTests.Field<ComboBox>(pick, "comboBoxMode").SelectedIndex = 1;
+                Assert.Equal("Favourites (Radio)", MainWindowTests.Field<ComboBox>(pick, "comboBoxBouquet").Text);
                 list.SelectedIndex = 0;
-                Get<Button>(pick, "btnOK").PerformClick();
+                MainWindowTests.Field<Button>(pick, "btnOK").PerformClick();
                 Assert.Equal(DialogResult.OK, pick.DialogResult);
                 Assert.Equal("1:0:2:6F37:44D:1:C00000:0:0:0:", pick.ServiceReference);
                 Assert.Equal("Bayern 3", pick.ServiceName);
@@ -229,16 +224,16 @@ namespace DreamboxManagerSuite.Tests
                     var pick = f as frmSelectService;
                     if (pick != null)
                     {
-                        Get<ListBox>(pick, "listBoxServices").SelectedIndex = 1;
-                        Get<Button>(pick, "btnOK").PerformClick();
+                        MainWindowTests.Field<ListBox>(pick, "listBoxServices").SelectedIndex = 1;
+                        MainWindowTests.Field<Button>(pick, "btnOK").PerformClick();
                     }
                     else if (f.GetType().Name.Contains("MessageBox") && !f.InvokeRequired) f.Close();
                 }
             };
             timer.Start();
             frm.Show();
-            var save = Get<Button>(frm, "btnSave");
-            for (int i = 0; i < 100 && !save.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            var save = MainWindowTests.Field<Button>(frm, "btnSave");
+            MainWindowTests.PumpUntil(() => save.Enabled, 5);
             fill(frm);
             save.PerformClick();
             timer.Stop();
@@ -256,11 +251,11 @@ namespace DreamboxManagerSuite.Tests
                 Save(frm, f =>
                 {
                     typeof(frmAddTimer).GetMethod("pictureBox1_MouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, null });
-                    Assert.Equal("ZDF HD", Get<TextBox>(f, "txtServiceName").Text);
-                    Get<TextBox>(f, "textBoxName").Text = "late show";
-                    Get<DateTimePicker>(f, "dateTimePickerDate").Value = date;
-                    Get<DateTimePicker>(f, "dateTimePickerStart").Value = date.AddHours(23.5);
-                    Get<DateTimePicker>(f, "dateTimePickerEnd").Value = date.AddMinutes(45);
+                    Assert.Equal("ZDF HD", MainWindowTests.Field<TextBox>(f, "txtServiceName").Text);
+                    MainWindowTests.Field<TextBox>(f, "textBoxName").Text = "late show";
+                    MainWindowTests.Field<DateTimePicker>(f, "dateTimePickerDate").Value = date;
+                    MainWindowTests.Field<DateTimePicker>(f, "dateTimePickerStart").Value = date.AddHours(23.5);
+                    MainWindowTests.Field<DateTimePicker>(f, "dateTimePickerEnd").Value = date.AddMinutes(45);
                 });
                 Assert.True(frm.SavedSuccessfully);
                 var t = Find("late show");
@@ -277,7 +272,7 @@ namespace DreamboxManagerSuite.Tests
             try
             {
                 var frm = new frmAddTimer(P, Add("keep-disabled", Day + 3000, true));
-                Save(frm, f => Get<TextBox>(f, "textBoxName").Text = "still-disabled");
+                Save(frm, f => MainWindowTests.Field<TextBox>(f, "textBoxName").Text = "still-disabled");
                 Assert.True(frm.SavedSuccessfully);
                 Assert.True(Find("still-disabled").Disabled);
             }
