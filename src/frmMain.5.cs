@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -526,7 +527,8 @@ namespace DreamboxManagerSuite
             
             DataGridViewRow retval = null;
 
-            foreach (DataGridViewRow row in dataGridViewMovieDownload.Rows)
+            // A copy of the rows, because a cancelled row is removed while they are walked.
+            foreach (DataGridViewRow row in dataGridViewMovieDownload.Rows.Cast<DataGridViewRow>().ToList())
             {
                 if ((DownloadStatus)row.Cells["Status"].Value == DownloadStatus.Waiting)
                 {

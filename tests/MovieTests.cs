@@ -361,9 +361,9 @@ namespace DreamboxManagerSuite.Tests
             string local = Path.Combine(dir, "news.ts");
             foreach (string f in new[] { local, Path.Combine(dir, "news.eit"), local + ".cuts" })
                 File.WriteAllBytes(f, new byte[1]);
-            // The dialog renames the movie for all; the input box then refuses a taken name,
-            // takes a free one, and its Cancel drops the last row.
-            List<string> answers = new List<string> { "renamed.ts", "news.ts", "renamed.eit", null };
+            // The dialog renames the movie for all; the input box's Cancel then drops the eit row,
+            // and the cuts row after it is still asked for: a taken name is refused, a free one taken.
+            List<string> answers = new List<string> { "renamed.ts", null, "news.ts.cuts", "renamed.cuts" };
             frmMain form = Window(5);
             using (Answer(d =>
             {
@@ -385,7 +385,7 @@ namespace DreamboxManagerSuite.Tests
                     Call(form, "startFTPClient");
                     Assert.True(QueueDone(form));
                     Assert.Empty(answers);
-                    Assert.Equal(new[] { Path.Combine(dir, "renamed.ts"), Path.Combine(dir, "renamed.eit") }, Queue(form).Select(r => (string)r.Cells["LocalFilename"].Value));
+                    Assert.Equal(new[] { Path.Combine(dir, "renamed.ts"), Path.Combine(dir, "renamed.cuts") }, Queue(form).Select(r => (string)r.Cells["LocalFilename"].Value));
                 }
                 finally
                 {
@@ -394,6 +394,7 @@ namespace DreamboxManagerSuite.Tests
             }
             Assert.Equal(sample, File.ReadAllBytes(Path.Combine(dir, "renamed.ts")));
             Assert.Equal(1, new FileInfo(local + ".cuts").Length);
+            Assert.Equal(24, new FileInfo(Path.Combine(dir, "renamed.cuts")).Length);
         }
     }
 }
