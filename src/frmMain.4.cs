@@ -30,6 +30,11 @@ namespace DreamboxManagerSuite {
             setMainToolbarImageSize(DreamboxManagerSuite.Properties.Settings.Default.SmallImagesMainToolbar);
             // The toolbar and its menu check are set from one value, so they start in agreement.
             toolStripMain.Visible = showMainToolbarToolStripMenuItem.Checked = DreamboxManagerSuite.Properties.Settings.Default.ShowMainToolbar;
+            // The bars are shown or hidden before the splitter distances are set, so that hiding
+            // them does not resize the split containers and scale the distances.
+            showStatusbarToolStripMenuItem.Checked = statusStrip1.Visible = DreamboxManagerSuite.Properties.Settings.Default.ShowStatusbar;
+            switchVLCEPGListPositionToolStripMenuItem.Checked = DreamboxManagerSuite.Properties.Settings.Default.SwitchTVEPGListPosition;
+            switchTVEPGListPosition(DreamboxManagerSuite.Properties.Settings.Default.SwitchTVEPGListPosition);
             splitContainerVLC.SplitterDistance = DreamboxManagerSuite.Properties.Settings.Default.SplitterDistanceEPGList;
             splitContainerTV.SplitterDistance = DreamboxManagerSuite.Properties.Settings.Default.SplitterDistanceChannelList;
             splitContainerTimerlist.SplitterDistance = DreamboxManagerSuite.Properties.Settings.Default.SplitterDistanceTimerlist;
@@ -37,9 +42,6 @@ namespace DreamboxManagerSuite {
             splitContainerPlugin.SplitterDistance = DreamboxManagerSuite.Properties.Settings.Default.SplitterDistancePluginlist;
             splitContainerDownloadMovies.SplitterDistance = DreamboxManagerSuite.Properties.Settings.Default.SplitterDistanceDownloadList;
             splitContainerErrorFTPDownload.SplitterDistance = DreamboxManagerSuite.Properties.Settings.Default.SplitterDistanceFTPLog;
-            showStatusbarToolStripMenuItem.Checked = statusStrip1.Visible = DreamboxManagerSuite.Properties.Settings.Default.ShowStatusbar;
-            switchVLCEPGListPositionToolStripMenuItem.Checked = DreamboxManagerSuite.Properties.Settings.Default.SwitchTVEPGListPosition;
-            switchTVEPGListPosition(DreamboxManagerSuite.Properties.Settings.Default.SwitchTVEPGListPosition);
 
             // The saved setting is used as an index into the drop-down items and must stay within
             // their count. These items have to be menu items for the cast to succeed.

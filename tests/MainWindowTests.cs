@@ -33,6 +33,12 @@ namespace DreamboxManagerSuite.Tests
             return done();
         }
 
+        static int[] Splits()
+        {
+            Settings s = Settings.Default;
+            return new[] { s.SplitterDistanceEPGList, s.SplitterDistanceChannelList, s.SplitterDistanceTimerlist, s.SplitterDistanceMovieList, s.SplitterDistancePluginlist, s.SplitterDistanceDownloadList, s.SplitterDistanceFTPLog };
+        }
+
         [Fact]
         public void StartsWithTheStandInProfileFillsTheChannelListAndClosesSavingSettings()
         {
@@ -40,6 +46,7 @@ namespace DreamboxManagerSuite.Tests
             Settings.Default.Profile = new ArrayList { StandIn() };
             Settings.Default.LastUsedProfile = 0;
             Settings.Default.MainFormWidth = 1000;
+            Settings.Default.ShowStatusbar = Settings.Default.ShowMainToolbar = false;
             frmMain form = new frmMain();
             form.Show();
             DataGridView channels = Field<DataGridView>(form, "dataGridViewChannelList");
@@ -50,6 +57,13 @@ namespace DreamboxManagerSuite.Tests
             Settings.Default.Reload();
             Assert.Equal(1050, Settings.Default.MainFormWidth);
             Assert.Equal("Stand-in", ((clsProfile)Settings.Default.Profile[0]).ProfileName);
+
+            // A start and a close with nothing changed give back the same splitter distances.
+            int[] splits = Splits();
+            form = new frmMain();
+            form.Show();
+            form.Close();
+            Assert.Equal(splits, Splits());
         }
     }
 }
