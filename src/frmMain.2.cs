@@ -171,9 +171,10 @@ namespace DreamboxManagerSuite
             this.dataGridViewTimerlist.AllowUserToResizeRows = false;
             // The bottom padding and the extra row height are both 49, so the padded space fits
             // inside the taller row. Changing one without the other squeezes or stretches the area
-            // under the text.
+            // under the text. Mono needs 3 px more than Windows for the cell text, so there the
+            // row is that much taller.
             this.dataGridViewTimerlist.RowTemplate.DefaultCellStyle.Padding = new Padding(0, 1, 0, 49);
-            this.dataGridViewTimerlist.RowTemplate.Height = this.dataGridViewTimerlist.RowTemplate.Height + 49;
+            this.dataGridViewTimerlist.RowTemplate.Height = this.dataGridViewTimerlist.RowTemplate.Height + 49 + (System.Type.GetType("Mono.Runtime") == null ? 0 : 3);
             this.dataGridViewTimerlist.AllowUserToAddRows = false;
             this.dataGridViewTimerlist.CellBorderStyle = DataGridViewCellBorderStyle.SunkenHorizontal;
             this.dataGridViewTimerlist.SelectionMode = DataGridViewSelectionMode.FullRowSelect;

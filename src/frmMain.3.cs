@@ -180,9 +180,8 @@ namespace DreamboxManagerSuite
 
             // The row rectangle spans only the visible columns, shifted back by the horizontal
             // scroll offset, so the description, clock icon and focus frame follow the grid when
-            // it is scrolled sideways. The row's own width is used because Mono's GetColumnsWidth
-            // returns 0.
-            Rectangle rectRowBounds = new Rectangle(0, e.RowBounds.Top, e.RowBounds.Width - dataGridViewEPG.HorizontalScrollingOffset, e.RowBounds.Height);
+            // it is scrolled sideways.
+            Rectangle rectRowBounds = new Rectangle(0, e.RowBounds.Top, dataGridViewEPG.VisibleColumnsWidth() - dataGridViewEPG.HorizontalScrollingOffset, e.RowBounds.Height);
 
             SolidBrush b1 = null;
             SolidBrush b2 = null;
@@ -321,7 +320,7 @@ namespace DreamboxManagerSuite
         private void dataGrid_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             DataGridView dataGrid = (DataGridView)sender;
-            Rectangle rectRowBounds = new Rectangle(0, e.RowBounds.Top, e.RowBounds.Width - dataGrid.HorizontalScrollingOffset, e.RowBounds.Height);
+            Rectangle rectRowBounds = new Rectangle(0, e.RowBounds.Top, dataGrid.VisibleColumnsWidth() - dataGrid.HorizontalScrollingOffset, e.RowBounds.Height);
             if (dataGrid.CurrentCellAddress.Y == e.RowIndex)
             {
                 e.DrawFocus(rectRowBounds, true);

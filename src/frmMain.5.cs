@@ -24,7 +24,7 @@ namespace DreamboxManagerSuite
             // scroll offset so that the drawn items scroll with the grid.
             Rectangle rectRow = new Rectangle(0,
                                             e.RowBounds.Top,
-                                            dataGridViewMovieDownload.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) - dataGridViewMovieDownload.HorizontalScrollingOffset,
+                                            dataGridViewMovieDownload.VisibleColumnsWidth() - dataGridViewMovieDownload.HorizontalScrollingOffset,
                                             e.RowBounds.Height);
 
             // Mono leaves the inherited selection colour unset in this event.

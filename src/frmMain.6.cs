@@ -400,11 +400,12 @@ namespace DreamboxManagerSuite
         #region Plugin Drawing
         void DataGridViewPlugins_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            // The width is that of the row minus the horizontal scroll (Mono's GetColumnsWidth
-            // returns 0), so the text stays within the visible grid area.
+            // The width is that of the visible columns minus the horizontal scroll, so the text
+            // stays within the visible grid area.
             var boundsRect = new Rectangle(0,
                                      e.RowBounds.Top,
-                                     e.RowBounds.Width - clsCustomDataGridViewPlugins.HorizontalScrollingOffset,
+                                     clsCustomDataGridViewPlugins.VisibleColumnsWidth() -
+                                     clsCustomDataGridViewPlugins.HorizontalScrollingOffset,
                                      e.RowBounds.Height);
 
             SolidBrush colour = null;

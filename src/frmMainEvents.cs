@@ -20,8 +20,7 @@ namespace DreamboxManagerSuite
         private void dataGridViewTimerlist_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             // Get the current row's bounds to draw onto
-            // The row's own width is used because Mono's GetColumnsWidth returns 0.
-            Rectangle bounds = new Rectangle(0, e.RowBounds.Top, e.RowBounds.Width - dataGridViewTimerlist.HorizontalScrollingOffset, e.RowBounds.Height);
+            Rectangle bounds = new Rectangle(0, e.RowBounds.Top, dataGridViewTimerlist.VisibleColumnsWidth() - dataGridViewTimerlist.HorizontalScrollingOffset, e.RowBounds.Height);
 
             // Font style to use
             Font font = null;
@@ -308,7 +307,7 @@ namespace DreamboxManagerSuite
         private void dataGridViewMovielist_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             // Get the current row's bounds to draw onto
-            Rectangle bounds = new Rectangle(0, e.RowBounds.Top, e.RowBounds.Width - dataGridViewMovielist.HorizontalScrollingOffset, e.RowBounds.Height);
+            Rectangle bounds = new Rectangle(0, e.RowBounds.Top, dataGridViewMovielist.VisibleColumnsWidth() - dataGridViewMovielist.HorizontalScrollingOffset, e.RowBounds.Height);
 
             // Font style to use
             Font font = null;

@@ -102,24 +102,30 @@ namespace DreamboxManagerSuite.Tests
         }
 
         [Fact]
-        public void TimerListLoadsAtStartAndPaintsEachRow()
+        public void TimerListLoadsAtStartAndPaintsEachRowBesideTheScrollbar()
         {
             var form = Open();
             try
             {
                 Assert.Equal(Timers().Select(t => t.Name), Rows(form).Select(t => t.Name));
                 var grid = Grid(form);
-                var row = grid.GetRowDisplayRectangle(1, false);
+                grid.ClearSelection();
+                var row = grid.GetRowDisplayRectangle(0, false);
                 var bmp = new Bitmap(grid.Width, grid.Height);
                 grid.DrawToBitmap(bmp, new Rectangle(0, 0, grid.Width, grid.Height));
-                int ink = 0;
-                for (int y = row.Top + 22; y < row.Bottom - 1; y++)
+                int ink = 0, name = 0, right = 0;
+                for (int y = row.Top + 1; y < row.Bottom - 1; y++)
                     for (int x = 0; x < row.Width; x++)
                     {
                         Color c = bmp.GetPixel(x, y);
-                        if (c.R + c.G + c.B < 300) ink++;
+                        if (c.R + c.G + c.B >= 300) continue;
+                        if (y < row.Bottom - 49) name++; else ink++;
+                        right = Math.Max(right, x);
                     }
+                var bar = grid.Controls.OfType<VScrollBar>().Single();
+                Assert.True(name > 20, "no service name in the row's cell");
                 Assert.True(ink > 100, "no timer details painted under the row's cells");
+                Assert.True(bar.Visible && right < bar.Left, "timer details run under the scrollbar");
             }
             finally { form.Close(); }
         }

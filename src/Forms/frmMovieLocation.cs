@@ -154,7 +154,7 @@ namespace DreamboxManagerSuite.Forms
                 e.PaintParts &= ~DataGridViewPaintParts.Background;
                 // The selection fill begins at x = 18, so the icon margin is not highlighted; the
                 // +1 covers the final pixel column.
-                Rectangle rect = new Rectangle(18, e.RowBounds.Top, e.RowBounds.Width - dataGridViewFTP.HorizontalScrollingOffset + 1 - 18, e.RowBounds.Height);
+                Rectangle rect = new Rectangle(18, e.RowBounds.Top, dataGridViewFTP.VisibleColumnsWidth() - dataGridViewFTP.HorizontalScrollingOffset + 1 - 18, e.RowBounds.Height);
                 using (Brush backbrush = new SolidBrush(dataGridViewFTP.DefaultCellStyle.SelectionBackColor))
                 {
                     e.Graphics.FillRectangle(backbrush, rect);
@@ -174,7 +174,7 @@ namespace DreamboxManagerSuite.Forms
         {
             DataGridView dataGridView = (DataGridView)sender;
             Rectangle rect = new Rectangle(0, e.RowBounds.Top,
-                dataGridView.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) -
+                dataGridView.VisibleColumnsWidth() -
                 dataGridView.HorizontalScrollingOffset,
                 e.RowBounds.Height);
 
@@ -189,7 +189,7 @@ namespace DreamboxManagerSuite.Forms
         }
         private void dataGridView_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            Rectangle rect = new Rectangle(0, e.RowBounds.Top, e.RowBounds.Width - dataGridViewFTP.HorizontalScrollingOffset, e.RowBounds.Height);
+            Rectangle rect = new Rectangle(0, e.RowBounds.Top, dataGridViewFTP.VisibleColumnsWidth() - dataGridViewFTP.HorizontalScrollingOffset, e.RowBounds.Height);
            
             // check if we are selected
             bool isSelected = false;
