@@ -38,7 +38,7 @@ namespace DreamboxManagerSuite.Tests
             try
             {
                 form.Show();
-                Assert.True(MainWindowTests.PumpUntil(() => MainWindowTests.Field<clsProfile>(form, "cProfile") != null));
+                MainWindowTests.Started(form);
                 Call(form, "toolStripButtonMovies_Click", null, EventArgs.Empty);
                 DataGridView queue = MainWindowTests.Field<DataGridView>(form, "dataGridViewMovieDownload");
                 Call(form, "AddToDownloadList", local, remote, FTPType.Upload);

@@ -34,6 +34,7 @@ namespace DreamboxManagerSuite.Tests
             Settings.Default.AutomaticallyCheckForUpdates = false;
             var form = new frmMain();
             form.Show();
+            if (profiles != null) Started(form);
             Call(form, "toolStripButtonPlugins_Click");
             return form;
         }
@@ -56,7 +57,7 @@ namespace DreamboxManagerSuite.Tests
                 profiles.DisplayMember = "ProfileName";
                 profiles.DataSource = new ArrayList { StandIn() };
                 Assert.True(PumpUntil(() => Grid(form).Rows.Count > 0), "package list stays empty");
-                Assert.True(PumpUntil(() => Field<DataGridView>(form, "dataGridViewChannelList").Rows.Count > 0), "channel list stays empty");
+                Started(form);
             }
             finally { form.Close(); }
         }
@@ -203,6 +204,7 @@ namespace DreamboxManagerSuite.Tests
             try
             {
                 form.Show();
+                Started(form);
                 Assert.True(PumpUntil(() => Application.OpenForms.OfType<frmUpdate>().Any()), "no update window at start");
                 frmUpdate update = Application.OpenForms.OfType<frmUpdate>().First();
                 Assert.Contains("9.9.9.9", Field<Label>(update, "labelVersion").Text);

@@ -40,7 +40,8 @@ namespace DreamboxManagerSuite.Tests
             guard.Start();
             form = new frmMain();
             form.Show();
-            Assert.True(PumpUntil(() => Channels.Rows.Count > 0 && Guide.Rows.Count > 0), "channel list or guide stays empty");
+            Started(form);
+            Assert.True(PumpUntil(() => Guide.Rows.Count > 0), "guide stays empty");
         }
 
         public void Dispose()
@@ -215,7 +216,7 @@ namespace DreamboxManagerSuite.Tests
             Assert.Same(form, panel.Parent);
             Call("toolStripButtonNextChannel_Click");
             Assert.Equal(1, Channels.CurrentCell.RowIndex);
-            Assert.True(Playing(), "status: " + Status);
+            Assert.True(Playing() && GuideOf(1), "status: " + Status);
             whole.Checked = false;
             Assert.True(Field<SplitContainer>(form, "splitContainerTV").Visible);
             Assert.Same(Field<SplitContainer>(form, "splitContainerVLC"), panel.Parent.Parent);
@@ -246,6 +247,9 @@ namespace DreamboxManagerSuite.Tests
         {
             Field<ToolStripComboBox>(form, "toolStripComboBoxSelectionMode").SelectedIndex = 1;
             Assert.True(PumpUntil(() => Channels.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells[0].Value == "Bayern 3")));
+            // The radio guide is loaded first: xunit waits for a request still open when a test
+            // ends, and its answer waits for the window's message loop, which no longer runs.
+            Assert.True(GuideOf(0));
             Rebuilds("radioVisualizationToolStripMenuItem", "VisualizationToolStripMenuItem_Click", 1);
         }
 

@@ -33,6 +33,16 @@ namespace DreamboxManagerSuite.Tests
             return done();
         }
 
+        /// <summary>
+        /// Waits until the requests a start sends are answered and the channel and timer lists are
+        /// loaded. A window closed before that leaves its requests open, and their connections stay
+        /// held from the stand-in, so that the tests after it wait in vain for one.
+        /// </summary>
+        internal static void Started(frmMain form)
+        {
+            Assert.True(PumpUntil(() => Field<DataGridView>(form, "dataGridViewChannelList").Rows.Count > 0 && Field<clsE2TimerList>(form, "Timerlist") != null), "channel or timer list stays empty");
+        }
+
         static int[] Splits()
         {
             Settings s = Settings.Default;
@@ -47,10 +57,14 @@ namespace DreamboxManagerSuite.Tests
             Settings.Default.LastUsedProfile = 0;
             Settings.Default.MainFormWidth = 1000;
             Settings.Default.ShowStatusbar = Settings.Default.ShowMainToolbar = false;
-            frmMain form = new frmMain();
-            form.Show();
-            DataGridView channels = Field<DataGridView>(form, "dataGridViewChannelList");
-            Assert.True(PumpUntil(() => channels.Rows.Count > 0), "channel list stays empty");
+            Func<frmMain> start = () =>
+            {
+                var started = new frmMain();
+                started.Show();
+                Started(started);
+                return started;
+            };
+            frmMain form = start();
             form.Width = 1050;
             form.Close();
             Assert.Equal(1050, Settings.Default.MainFormWidth);
@@ -60,9 +74,7 @@ namespace DreamboxManagerSuite.Tests
 
             // A start and a close with nothing changed give back the same splitter distances.
             int[] splits = Splits();
-            form = new frmMain();
-            form.Show();
-            form.Close();
+            start().Close();
             Assert.Equal(splits, Splits());
         }
     }

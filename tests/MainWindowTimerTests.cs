@@ -45,6 +45,7 @@ namespace DreamboxManagerSuite.Tests
             Settings.Default.LastUsedProfile = 0;
             var form = new frmMain();
             form.Show();
+            Started(form);
             Call(form, "toolStripButtonTimerlist_Click");
             Assert.True(PumpUntil(() => Field<DataGridView>(form, "dataGridViewTimerlist").Rows.Count > 0), "timer list stays empty");
             return form;
@@ -109,6 +110,8 @@ namespace DreamboxManagerSuite.Tests
             {
                 Assert.Equal(Timers().Select(t => t.Name), Rows(form).Select(t => t.Name));
                 var grid = Grid(form);
+                // The panel is drawn as the user sees it, once it is laid out with its scrollbar.
+                PumpUntil(() => false, 1);
                 grid.ClearSelection();
                 var row = grid.GetRowDisplayRectangle(0, false);
                 var bmp = new Bitmap(grid.Width, grid.Height);

@@ -227,7 +227,7 @@ namespace DreamboxManagerSuite.Tests
             Settings.Default.DeleteItemsFromFTPList = false;
             frmMain form = new frmMain();
             form.Show();
-            Assert.True(MainWindowTests.PumpUntil(() => MainWindowTests.Field<clsProfile>(form, "cProfile") != null));
+            MainWindowTests.Started(form);
             return form;
         }
 
