@@ -35,8 +35,8 @@ namespace DreamboxManagerSuite.Tests
 
         /// <summary>
         /// Waits until the requests a start sends are answered and the channel and timer lists are
-        /// loaded. A window closed before that leaves its requests open, and their connections stay
-        /// held from the stand-in, so that the tests after it wait in vain for one.
+        /// loaded. A window closed before that leaves its requests open; they keep their connections
+        /// to the stand-in, and the tests after it wait in vain for a free one.
         /// </summary>
         internal static void Started(frmMain form)
         {
