@@ -396,5 +396,46 @@ namespace DreamboxManagerSuite.Tests
             Assert.Equal(1, new FileInfo(local + ".cuts").Length);
             Assert.Equal(24, new FileInfo(Path.Combine(dir, "renamed.cuts")).Length);
         }
+
+        /// <summary>
+        /// Cancel current stops the running upload as Aborted and keeps the partial file on the
+        /// receiver. The row stays drawable: growing it for the progress line and shrinking it
+        /// back must not leave a bottom padding that hides its text.
+        /// </summary>
+        [Fact]
+        public void CancelCurrentAbortsTheRunningRowWhichStaysDrawable()
+        {
+            string local = Path.Combine(dir, "dbms-cancel.ts");
+            string usb = "/media/usb/movie/dbms-cancel-" + Guid.NewGuid().ToString("N") + ".ts";
+            long total = 2L << 30;
+            using (FileStream f = File.Create(local))
+                f.SetLength(total);     // sparse: long enough to be cancelled while running
+            frmMain form = Window(31);
+            BackgroundWorker worker = MainWindowTests.Field<BackgroundWorker>(form, "bgDownloadFTPMovieFileWorker");
+            try
+            {
+                Call(form, "toolStripButtonMovies_Click", null, EventArgs.Empty);
+                DataGridView queue = MainWindowTests.Field<DataGridView>(form, "dataGridViewMovieDownload");
+                Call(form, "AddToDownloadList", local, usb, FTPType.Upload);
+                Call(form, "startFTPClient");
+                DataGridViewRow row = queue.Rows[0];
+                Assert.True(MainWindowTests.PumpUntil(() => row.Cells["DownloadProgress"].Value != null), "no progress reported");
+                queue.Refresh();
+                Call(form, "toolStripButtonCancelCurrentDownload_Click", null, EventArgs.Empty);
+                Assert.True(MainWindowTests.PumpUntil(() => (DownloadStatus)row.Cells["Status"].Value == DownloadStatus.Aborted));
+                queue.Refresh();
+                Assert.Equal(queue.RowTemplate.Height, row.Height);
+                Assert.InRange(row.DefaultCellStyle.Padding.Bottom, 0, row.Height - queue.Font.Height);
+                Assert.InRange(clsFTPClient.GetFTPFileSize(usb, Box), 1, total - 1);
+            }
+            finally
+            {
+                // A busy worker would make closing ask first.
+                Call(form, "toolStripButtonCancelAllDownloads_Click", null, EventArgs.Empty);
+                MainWindowTests.PumpUntil(() => !worker.IsBusy);
+                Done(form);
+                clsFTPClient.FTPDeleteFile(usb, Box);
+            }
+        }
     }
 }
