@@ -22,6 +22,7 @@ namespace DreamboxManagerSuite.Tests
         static readonly string Sample = Path.Combine(Path.GetDirectoryName(SourceFile()), "../stubs/sample.ts");
         const string Seeded = "/hdd/movie/Urlaub 2023.ts";
         const string News = "/hdd/movie/20240112 2000 - Das Erste HD - Tagesschau.ts";
+        const string Cities = "/hdd/movie/20240114 2015 - arte HD - Städte am Meer.ts";
 
         readonly string dir = Path.Combine(Path.GetTempPath(), "movietests-" + Guid.NewGuid().ToString("N"));
         readonly string remote = "/hdd/movie/dbms test " + Guid.NewGuid().ToString("N") + ".ts";
@@ -310,9 +311,12 @@ namespace DreamboxManagerSuite.Tests
                 Call(form, "AddToDownloadList", local, News, FTPType.Download);
                 Assert.Equal(new[] { local, Path.Combine(dir, "news.eit"), local + ".cuts" }, Queue(form).Select(r => (string)r.Cells["LocalFilename"].Value));
                 Assert.Equal(new[] { News, News.Replace(".ts", ".eit"), News + ".cuts" }, Queue(form).Select(r => (string)r.Cells["RemoteFilename"].Value));
+                // An umlaut in the name, passed on as the Download button does; it has no eit or cuts.
+                Call(form, "AddToDownloadList", Path.Combine(dir, "cities.ts"), System.Text.Encoding.Default.GetString(System.Text.Encoding.UTF8.GetBytes(Cities)), FTPType.Download);
                 Call(form, "startFTPClient");
                 Assert.True(QueueDone(form));
                 Assert.Equal(sample, File.ReadAllBytes(local));
+                Assert.Equal(sample, File.ReadAllBytes(Path.Combine(dir, "cities.ts")));
 
                 Call(form, "AddToDownloadList", local, remote, FTPType.Upload);
                 Call(form, "startFTPClient");
