@@ -208,11 +208,12 @@ namespace DreamboxManagerSuite.Tests
         }
 
         [Fact]
-        public void VersionIsNewerOnlyWhenItsDigitsMakeAHigherNumber()
+        public void VersionIsNewerOnlyWhenItsPartsAreHigherInOrder()
         {
             Assert.True(Check(Doc("1.0.0.1")).Updatable);
+            Assert.True(Check(Doc("2.0")).Updatable);
             Assert.False(Check(Doc("1.0.0.0")).Updatable);
-            Assert.False(Check(Doc("0.9.9.9")).Updatable);
+            Assert.False(Check(Doc("0.9.9.10")).Updatable);
         }
     }
 }

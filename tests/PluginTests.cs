@@ -235,6 +235,20 @@ namespace DreamboxManagerSuite.Tests
             int closedPort = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             Assert.Equal(TelnetInterfaceResultState.ErrorConnecting, Fill(new clsPluginList(Profile(closedPort))).ResultState);
+
+            // A receiver that drops the session after its login prompt ends it as a connect error.
+            var dropping = new TcpListener(IPAddress.Loopback, 0);
+            dropping.Start();
+            int droppingPort = ((IPEndPoint)dropping.LocalEndpoint).Port;
+            Task.Run(() =>
+            {
+                using (TcpClient client = dropping.AcceptTcpClient())
+                {
+                    dropping.Stop();
+                    client.GetStream().Write(Encoding.ASCII.GetBytes("dm800 login: "), 0, 13);
+                }
+            });
+            Assert.Equal(TelnetInterfaceResultState.ErrorConnecting, Fill(new clsPluginList(Profile(droppingPort))).ResultState);
         }
     }
 }

@@ -29,9 +29,9 @@ namespace DreamboxManagerSuite.Tests
             return Timers().FirstOrDefault(t => t.Name == name);
         }
 
-        static clsE2Timer Add(string name, int begin, bool disabled = false)
+        static clsE2Timer Add(string name, int begin, bool disabled = false, string service = ZDF)
         {
-            var t = new clsE2Timer { ServiceReference = ZDF, Name = name, Description = "d", TimeBegin = begin, TimeEnd = begin + 3600,
+            var t = new clsE2Timer { ServiceReference = service, Name = name, Description = "d", TimeBegin = begin, TimeEnd = begin + 3600,
                 DirName = "/media/usb/movie/", JustPlay = 0, AfterEvent = 1, EventID = 0, Disabled = disabled };
             Assert.True(t.AddTimer(P), t.GetTimerAddResultString);
             return Find(name);
@@ -39,8 +39,7 @@ namespace DreamboxManagerSuite.Tests
 
         static void Remove(string name)
         {
-            clsE2Timer t;
-            while ((t = Find(name)) != null)
+            foreach (var t in Timers().Where(t => t.Name == name))
                 t.RemoveTimer(P);
         }
 
@@ -102,8 +101,12 @@ namespace DreamboxManagerSuite.Tests
                 Assert.Equal("No matching Timer found", t.GetTimerAddResultString);
                 Assert.False(t.RemoveTimer(new clsProfile { IP = "127.0.0.1", HTTPPort = 9 }));
                 Assert.NotEmpty(t.GetTimerAddResultString);
+                // A stream reference keeps its percent signs and spaces on the way to the receiver.
+                var stream = Add("delete-stream", Day + 1900, service: "4097:0:1:0:0:0:0:0:0:0:http%3a//127.0.0.1%3a8001/x:Live Stream");
+                Assert.True(stream.RemoveTimer(P), stream.GetTimerAddResultString);
+                Assert.Null(Find("delete-stream"));
             }
-            finally { Remove("delete-me"); }
+            finally { Remove("delete-me"); Remove("delete-stream"); }
         }
 
         [Fact]

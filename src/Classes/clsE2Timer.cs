@@ -382,8 +382,8 @@ namespace DreamboxManagerSuite.Classes
         public bool RemoveTimer(clsProfile Profile)
         {
             // The receiver identifies the timer by service, begin and end, and all three must
-            // match its stored values exactly.
-            string webref = String.Format("/web/timerdelete?sRef={0}&begin={1}&end={2}", e2servicereference, e2timebegin, e2timeend);
+            // match its stored values exactly; the reference is escaped as in the add and change paths.
+            string webref = String.Format("/web/timerdelete?sRef={0}&begin={1}&end={2}", Uri.EscapeDataString(e2servicereference), e2timebegin, e2timeend);
             return sendCommandToDreambox(Profile, webref);
         }
 

@@ -49,10 +49,12 @@ namespace DreamboxManagerSuite.Classes
             }
 
             // Clone first so the handle can be destroyed right after while the returned image
-            // stays valid.
-            Icon icon = (Icon)Icon.FromHandle(shfi.hIcon).Clone();
-            User32.DestroyIcon(shfi.hIcon);
-            return icon.ToBitmap();
+            // stays valid; the clone is disposed once the bitmap is made.
+            using (Icon icon = (Icon)Icon.FromHandle(shfi.hIcon).Clone())
+            {
+                User32.DestroyIcon(shfi.hIcon);
+                return icon.ToBitmap();
+            }
         }
 
         public static Icon GetFolderIcon(IconSize size, FolderType folderType, bool selected)

@@ -164,12 +164,12 @@ namespace DreamboxManagerSuite.Classes
                     errorMessage = e.Message;
                 }
 
-                //check version string
+                //check version string, part by part
                 if (updateVersion.Length > 0)
                 {
-                    int updatedVersionInt = Convert.ToInt32(updateVersion.Replace(".", ""));
-                    int currentVersionInt = Convert.ToInt32(Assembly.GetExecutingAssembly().GetName().Version.ToString().Replace(".", ""));
-                    if (updatedVersionInt > currentVersionInt)
+                    Version updatedVersion = new Version(updateVersion);
+                    Version currentVersion = Assembly.GetExecutingAssembly().GetName().Version;
+                    if (updatedVersion > currentVersion)
                         updatable = true;
                 }
             }

@@ -112,7 +112,9 @@ namespace DreamboxManagerSuite.Classes
                             }
                             // Rewinds the stream so decoding starts at the first byte.
                             mstreamIn.Position = 0;
-                            try { i = Image.FromStream(mstreamIn); }
+                            // The image keeps a stream of its own, since GDI+ reads its source
+                            // again after decoding and mstreamIn is closed below.
+                            try { i = Image.FromStream(new MemoryStream(mstreamIn.ToArray())); }
                             catch { i = null; }
                             mstreamIn.Flush();
                             mstreamIn.Close();

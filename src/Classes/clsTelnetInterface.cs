@@ -138,7 +138,25 @@ namespace DreamboxManagerSuite.Classes
         private void ReadCallback(IAsyncResult iar)
         {
             NetworkStream stream = (NetworkStream)iar.AsyncState;
-            int bytesRead = stream.EndRead(iar);
+            int bytesRead;
+            string error = null;
+            try
+            {
+                bytesRead = stream.EndRead(iar);
+            }
+            catch (Exception exc)
+            {
+                bytesRead = 0;
+                error = exc.Message;
+            }
+            // Nothing read means the receiver closed or dropped the connection: the session ends.
+            if (bytesRead == 0)
+            {
+                tcpSocket.Close();
+                tcpSocket = null;
+                OnFinished(new TelnetInterfaceEventArgs(TelnetInterfaceResultState.ErrorConnecting, error ?? string.Format(clsLanguage.GetString("Connection to {0} closed."), cProfile.IP), CommandWorkIndex));
+                return;
+            }
             string returndata = Encoding.ASCII.GetString(buffer, 0, bytesRead);
 
             if (state == TelnetInterfaceState.CommandSent)
