@@ -314,8 +314,8 @@ namespace DreamboxManagerSuite.Forms
 			if(this.Cursor == Cursors.Default)
 			{
 				// Shown modally, so this dialog stays blocked until the restart dialog closes.
-				frmEnigma2Restart frmRestart = new frmEnigma2Restart(cProfile, 3);
-				frmRestart.ShowDialog();
+				using (frmEnigma2Restart frmRestart = new frmEnigma2Restart(cProfile, 3))
+					frmRestart.ShowDialog();
 			}
 		}
 	}

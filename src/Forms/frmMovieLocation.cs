@@ -218,12 +218,15 @@ namespace DreamboxManagerSuite.Forms
                 if ((bool)isDirectoryobj)
                 {
                     // draw folder
-                    e.Graphics.DrawImage(clsIconReader.GetFolderIcon(clsIconReader.IconSize.Small, clsIconReader.FolderType.Closed, isSelected).ToBitmap(), rect.X + 2, rect.Y + ((rect.Height - 16) / 2),iWidth, 16);
+                    using (Icon icon = clsIconReader.GetFolderIcon(clsIconReader.IconSize.Small, clsIconReader.FolderType.Closed, isSelected))
+                    using (Bitmap bm = icon.ToBitmap())
+                        e.Graphics.DrawImage(bm, rect.X + 2, rect.Y + ((rect.Height - 16) / 2),iWidth, 16);
                 }
                 else
                 {
                     // draw file
-                    e.Graphics.DrawImage(clsIconReader.GetFileIcon(filename, clsIconReader.IconSize.Small, isSelected), rect.X + 2, rect.Y + ((rect.Height - 16) / 2), iWidth, 16);
+                    using (Bitmap bm = clsIconReader.GetFileIcon(filename, clsIconReader.IconSize.Small, isSelected))
+                        e.Graphics.DrawImage(bm, rect.X + 2, rect.Y + ((rect.Height - 16) / 2), iWidth, 16);
                 }
             }
 
@@ -338,9 +341,9 @@ namespace DreamboxManagerSuite.Forms
         }
         private void bgFTPWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // With Cancelled set, e.Result is never read, since reading it would rethrow any
-            // worker exception.
-            if (!e.Cancelled)
+            // With Cancelled or Error set, e.Result is never read, since reading it would rethrow
+            // the worker exception.
+            if (!e.Cancelled && e.Error == null)
             {
                 List<clsFTPItem> c_DirectoryList = new List<clsFTPItem>();
                 string c_CurrentDir = string.Empty;
