@@ -314,7 +314,7 @@ namespace DreamboxManagerSuite
             this.dataGridViewMovieDownload.Columns[4].SortMode = DataGridViewColumnSortMode.NotSortable;
             this.dataGridViewMovieDownload.Columns[4].DefaultCellStyle.Font = new System.Drawing.Font(this.Font.Name, 9F);
             this.dataGridViewMovieDownload.Columns[4].Visible = true;
-            this.dataGridViewMovieDownload.Columns[1].Width = 205;
+            this.dataGridViewMovieDownload.Columns[4].Width = 205;
             this.dataGridViewMovieDownload.Columns[5].Name = "Type";
             this.dataGridViewMovieDownload.Columns[5].SortMode = DataGridViewColumnSortMode.NotSortable;
             this.dataGridViewMovieDownload.Columns[5].DefaultCellStyle.Font = new System.Drawing.Font(this.Font.Name, 9F);

@@ -264,7 +264,7 @@ namespace DreamboxManagerSuite
                             if (foundE2Timer != null)
                             {
                                 e.Graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
-                                e.Graphics.DrawImage(Timerlist.getClockPixmap(e2eventstart, e2eventstart + e2eventduration, e2eventservicereference, e2eventid, foundE2Timer), rectRowBounds.Width - dataGridViewEPG.HorizontalScrollingOffset - 20, rectRowBounds.Top + 3, 16, 16);
+                                e.Graphics.DrawImage(Timerlist.getClockPixmap(e2eventstart, e2eventstart + e2eventduration, e2eventservicereference, e2eventid, foundE2Timer), rectRowBounds.Width - 20, rectRowBounds.Top + 3, 16, 16);
                             }
                         }
                     }

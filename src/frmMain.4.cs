@@ -149,7 +149,7 @@ namespace DreamboxManagerSuite {
                 else
                     toolStripComboBoxTVAudioTracks.Items.Add(String.Format("{0} {1}", clsLanguage.GetString("Audio track"), i.ToString()));
             }
-            if (count >= 1) toolStripComboBoxTVAudioTracks.SelectedIndex = 1;
+            if (count > 1) toolStripComboBoxTVAudioTracks.SelectedIndex = 1;
         }
 
         private void toolStripButtonEPGSearch_ButtonClick(object sender, EventArgs e) {

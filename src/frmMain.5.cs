@@ -193,8 +193,10 @@ namespace DreamboxManagerSuite
                             // pixels as the fill edge.
                             m.Translate(-0.1f, -0.1f);
                             clippath.Transform(m);
+                            m.Dispose();
                             e.Graphics.DrawPath(forepen, clippath);
                         }
+                        clippath.Dispose();
                         SizeF percentsize = e.Graphics.MeasureString(percentstring, timefont);
                         // The percent text is centered on the bar, plus one pixel in each
                         // direction.
@@ -202,7 +204,7 @@ namespace DreamboxManagerSuite
                                                             progressrect.Y + 1 + (float)progressrect.Height / 2 - (float)percentsize.Height / 2,
                                                             percentsize.Width,
                                                             percentsize.Height);
-                        e.Graphics.DrawString(percentstring, timefont, new SolidBrush(Color.Black), percentrectangle);
+                        e.Graphics.DrawString(percentstring, timefont, Brushes.Black, percentrectangle);
                         
                         offstart -= percentrect.Width + timespace;
 
@@ -296,7 +298,8 @@ namespace DreamboxManagerSuite
 
                 string filename = e.FullPath;
 
-                if (File.Exists(filename))
+                // The drag source marker itself is left for Explorer to copy; only its copy is removed.
+                if (!DragDropMovieTempFilename.Equals(filename) && File.Exists(filename))
                 {
                     bool deleted = false;
                     int counter = 0;

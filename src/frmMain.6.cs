@@ -236,8 +236,6 @@ namespace DreamboxManagerSuite
                                 MessageBoxButtons.OK,
                                 MessageBoxIcon.Information);
 
-                // The cursor is reset only on the success path; after an error the wait cursor
-                // stays on this panel.
                 SetCursorInContainer(splitContainerMovielist.Panel1, Cursors.Default);
 
                 if (result.State)
@@ -249,6 +247,7 @@ namespace DreamboxManagerSuite
             }
             else
             {
+                SetCursorInContainer(splitContainerMovielist.Panel1, Cursors.Default);
                 MessageBox.Show(e.Error.Message);
             }
         }

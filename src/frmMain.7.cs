@@ -251,28 +251,28 @@ namespace DreamboxManagerSuite {
 
 
         private void toolStripButtonAddMovieLocation_Click(object sender, EventArgs e) {
-            frmMovieLocation f = new frmMovieLocation(cProfile);
-            f.ShowDialog();
+            using (frmMovieLocation f = new frmMovieLocation(cProfile))
+                f.ShowDialog();
         }
 
         private void restartEnigma2ToolStripMenuItem_Click(object sender, EventArgs e) {
             // The number passed selects the action: 0 toggles standby, 1 sends deep standby, 2
             // reboots and 3 restarts Enigma2.
-            frmEnigma2Restart f = new frmEnigma2Restart(cProfile, 3);
-            f.ShowDialog();
+            using (frmEnigma2Restart f = new frmEnigma2Restart(cProfile, 3))
+                f.ShowDialog();
             // After a restart the current profile is selected again so that its data reloads from
             // the receiver.
             toolStripComboBoxProfiles_SelectedIndexChanged(null, null);
         }
 
         private void toggleStandbyToolStripMenuItem_Click(object sender, EventArgs e) {
-            frmEnigma2Restart f = new frmEnigma2Restart(cProfile, 0);
-            f.ShowDialog();
+            using (frmEnigma2Restart f = new frmEnigma2Restart(cProfile, 0))
+                f.ShowDialog();
         }
 
         private void deepstandbyToolStripMenuItem_Click(object sender, EventArgs e) {
-            frmEnigma2Restart f = new frmEnigma2Restart(cProfile, 1);
-            f.ShowDialog();
+            using (frmEnigma2Restart f = new frmEnigma2Restart(cProfile, 1))
+                f.ShowDialog();
             // After deep standby the receiver cannot be reached, so the user is offered the choice
             // to close the program.
             if(MessageBox.Show(clsLanguage.GetString("Do you really want to exit?"), "DreamboxManagerSuite",
@@ -282,8 +282,8 @@ namespace DreamboxManagerSuite {
         }
 
         private void rebootToolStripMenuItem_Click(object sender, EventArgs e) {
-            frmEnigma2Restart f = new frmEnigma2Restart(cProfile, 2);
-            f.ShowDialog();
+            using (frmEnigma2Restart f = new frmEnigma2Restart(cProfile, 2))
+                f.ShowDialog();
             toolStripComboBoxProfiles_SelectedIndexChanged(null, null);
         }
 

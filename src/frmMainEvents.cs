@@ -24,6 +24,7 @@ namespace DreamboxManagerSuite
 
             // Font style to use
             Font font = null;
+            Font headerfont = null;
             // Mono leaves the inherited row font and text colours unset in this event.
             if (e.InheritedRowStyle.Font == null) e.InheritedRowStyle.Font = dataGridViewTimerlist.Font;
             if (e.InheritedRowStyle.ForeColor.IsEmpty) e.InheritedRowStyle.ForeColor = dataGridViewTimerlist.DefaultCellStyle.ForeColor;
@@ -51,9 +52,7 @@ namespace DreamboxManagerSuite
                 object objLength = dataGridViewTimerlist.Rows[e.RowIndex].Cells[5].Value;
                 object objDescription = dataGridViewTimerlist.Rows[e.RowIndex].Cells[6].Value;
 
-                // The description is not checked here, but its ToString below throws if it is
-                // null.
-                if ((objName != null) && (objChannel != null) && (objTime != null) && (objLocation != null) && (objLength != null))
+                if ((objName != null) && (objChannel != null) && (objTime != null) && (objLocation != null) && (objLength != null) && (objDescription != null))
                 {
                     // Retrieve attributes of the current row lists value
                     var lName = objName.ToString();
@@ -70,6 +69,7 @@ namespace DreamboxManagerSuite
 
                     // Define formatting
                     font = new Font(this.Font.Name, 8, FontStyle.Regular);
+                    headerfont = new Font(this.Font.Name, 9, FontStyle.Regular);
 
                     Rectangle myBounds = bounds;
                     myBounds.X -= dataGridViewTimerlist.HorizontalScrollingOffset;
@@ -78,7 +78,7 @@ namespace DreamboxManagerSuite
                     // Starts the text 3 px above the padding bottom, so it lies in the padded area
                     // under the cells.
                     myBounds.Y = myBounds.Y + (bounds.Height - e.InheritedRowStyle.Padding.Bottom - lYoffset);
-                    myBounds.Height = new Font(this.Font.Name, 9, FontStyle.Regular).Height + 1;
+                    myBounds.Height = headerfont.Height + 1;
 
                     RectangleF cstBounds = myBounds;
                     // Subtracting a negative X widens the clip by the scroll offset, then the clip
@@ -90,7 +90,7 @@ namespace DreamboxManagerSuite
                     // limited to the last text box.
                     RectangleF clip = e.Graphics.ClipBounds;
                     e.Graphics.SetClip(cstBounds);
-                    e.Graphics.DrawString(lHeader, new Font(this.Font.Name, 9, FontStyle.Regular), brush, myBounds);
+                    e.Graphics.DrawString(lHeader, headerfont, brush, myBounds);
 
                     var mySize = new SizeF((bounds.Width - dataGridViewTimerlist.HorizontalScrollingOffset), e.InheritedRowStyle.Font.Height);
                     var mySize2 = e.Graphics.MeasureString(lDescription, e.InheritedRowStyle.Font, mySize);
@@ -99,7 +99,7 @@ namespace DreamboxManagerSuite
                     // Right-aligns the description, using its measured width from the edge of the
                     // visible columns.
                     myBounds2.X = bounds.Width - dataGridViewTimerlist.HorizontalScrollingOffset - Convert.ToInt32(mySize2.Width);
-                    myBounds2.Width = (bounds.Width - dataGridViewTimerlist.HorizontalScrollingOffset) - Convert.ToInt32(mySize2.Width);
+                    myBounds2.Width = Convert.ToInt32(mySize2.Width);
                     myBounds2.Y = myBounds2.Y + (bounds.Height - e.InheritedRowStyle.Padding.Bottom + myBounds.Height + 3 - lYoffset);
                     myBounds2.Height = font.Height;
 
@@ -161,9 +161,11 @@ namespace DreamboxManagerSuite
                 if (brush != null)
                     brush.Dispose();
 
-                // Dispose of our font
+                // Dispose of our fonts
                 if (font != null)
                     font.Dispose();
+                if (headerfont != null)
+                    headerfont.Dispose();
             }
 
             // Draw the selection border to show which row is selected
@@ -274,14 +276,16 @@ namespace DreamboxManagerSuite
             if (dataGridViewTimerlist.CurrentCell != null)
             {
                 var currentRow = (clsE2Timer)dataGridViewTimerlist.CurrentRow.DataBoundItem;
-                // The flag is flipped on the local object before sending. If the change fails, the
-                // row keeps the flipped value until the list is reloaded.
+                // The flag is flipped on the local object before sending, and flipped back if the
+                // change fails.
                 currentRow.Disabled = !currentRow.Disabled;
                 var boolFinished = currentRow.ChangeTimer(this.cProfile, currentRow.ServiceReference, currentRow.TimeBegin, currentRow.TimeEnd);
 
                 MessageBox.Show(string.Format("{0}\n\n{1}", clsLanguage.GetString("Webinterface response:"), currentRow.GetTimerAddResultString), "DreamboxManagerSuite", MessageBoxButtons.OK, (boolFinished == true) ? MessageBoxIcon.Information : MessageBoxIcon.Warning);
                 if (boolFinished)
                     GetTimerList();
+                else
+                    currentRow.Disabled = !currentRow.Disabled;
             }
         }
 

@@ -129,6 +129,24 @@ namespace DreamboxManagerSuite.Tests
                 Assert.True(name > 20, "no service name in the row's cell");
                 Assert.True(ink > 100, "no timer details painted under the row's cells");
                 Assert.True(bar.Visible && right < bar.Left, "timer details run under the scrollbar");
+
+                // In the narrowest window the after-event text still ends where the state below it does.
+                int width = form.Width;
+                form.Width = 0;
+                PumpUntil(() => false, 1);
+                row = grid.GetRowDisplayRectangle(0, false);
+                grid.DrawToBitmap(bmp, new Rectangle(0, 0, grid.Width, grid.Height));
+                form.Width = width;
+                var ends = new List<int>();
+                for (int y = row.Bottom - 49, end = -1; y < row.Bottom; y++)
+                {
+                    int last = -1;
+                    for (int x = 0; x < row.Width; x++)
+                        if (bmp.GetPixel(x, y).R + bmp.GetPixel(x, y).G + bmp.GetPixel(x, y).B < 300) last = x;
+                    if (last >= 0) end = Math.Max(end, last);
+                    else if (end >= 0) { ends.Add(end); end = -1; }
+                }
+                Assert.True(ends.Count >= 3 && Math.Abs(ends[1] - ends[2]) <= 3, "line ends " + string.Join(", ", ends));
             }
             finally { form.Close(); }
         }
