@@ -724,6 +724,9 @@ namespace DreamboxManagerSuite
                     getMovieLocations();
                 }
                 clsCustomDataGridViewPlugins.DataSource = null;
+                // A new list for the new receiver, so the filter change below shows none of the old
+                // receiver's packages and the panel reads the new one's.
+                Pluginlist = new clsPluginList(cProfile);
                 toolStripTextBoxSearchPlugin.Text = "";
                 // Setting the view filter to index 0 may raise its own change handler.
                 toolStripComboBoxViewPluginlist.SelectedIndex = 0;

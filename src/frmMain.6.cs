@@ -195,7 +195,7 @@ namespace DreamboxManagerSuite
                 // The grid is unbound before the request so old rows do not stay visible while the
                 // new list loads.
                 dataGridViewMovielist.DataSource = null;
-                clsWebDreamboxClient WebClient = new clsWebDreamboxClient(cProfile, string.Format("/web/movielist?dirname={0}", directory));
+                clsWebDreamboxClient WebClient = new clsWebDreamboxClient(cProfile, string.Format("/web/movielist?dirname={0}", Uri.EscapeDataString(directory)));
                 WebClient.DownloadStringCompleted += new System.Net.DownloadStringCompletedEventHandler(WebClient_Movielist_Complete);
                 WebClient.DownloadStringAsync();
             }

@@ -128,6 +128,16 @@ namespace DreamboxManagerSuite.Tests
                 var texts = Enumerable.Range(0, grid.Rows.Count).Select(i => Row(form, i).Pluginstatus).ToList();
                 Assert.Equal(texts.OrderBy(t => t, StringComparer.CurrentCultureIgnoreCase), texts);
                 Assert.Contains(PluginStatus.NotInstalled, Enumerable.Range(0, grid.Rows.Count).Select(i => Row(form, i).Status));
+
+                // A profile chosen away from the panel with a filter set keeps none of the old
+                // receiver's packages; the panel then reads the chosen receiver's.
+                Field<ToolStripComboBox>(form, "toolStripComboBoxViewPluginlist").SelectedIndex = 1;
+                Call(form, "toolStripButtonTV_Click");
+                Call(form, "toolStripComboBoxProfiles_SelectedIndexChanged");
+                Assert.Equal(0, grid.Rows.Count);
+                Started(form);
+                Call(form, "toolStripButtonPlugins_Click");
+                Assert.True(PumpUntil(() => grid.Rows.Count > 0), "package list stays empty");
             }
             finally { form.Close(); }
         }

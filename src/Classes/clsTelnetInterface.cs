@@ -259,12 +259,14 @@ namespace DreamboxManagerSuite.Classes
         private void WriteCallback(IAsyncResult iar)
         {
             NetworkStream stream = (NetworkStream)iar.AsyncState;
-            // The last command's prompt may come back and close the socket before this runs.
+            // The last command's prompt may come back and close the socket before this runs, and
+            // a dropped connection is reported by the next read.
             try
             {
                 stream.EndWrite(iar);
             }
             catch (ObjectDisposedException) { }
+            catch (System.IO.IOException) { }
         }
 
     }

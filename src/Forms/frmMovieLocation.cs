@@ -571,7 +571,8 @@ namespace DreamboxManagerSuite.Forms
 
             try
             {
-                if (ftpConnection.isConnected)
+                // A second close while waiting for the worker has already closed the connection.
+                if (ftpConnection != null && ftpConnection.isConnected)
                     ftpConnection.Close();
             }
             finally
