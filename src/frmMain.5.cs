@@ -320,7 +320,7 @@ namespace DreamboxManagerSuite
                     }
 
                     if (deleted)
-                        if (!DragDropMovieTempFilename.Equals(filename) && Path.GetFileName(DragDropMovieTempFilename).Equals(Path.GetFileName(filename)))
+                        if (Path.GetFileName(DragDropMovieTempFilename).Equals(Path.GetFileName(filename)))
                         {
                             DragDropMoviePathAddToDownloadlist = Path.GetDirectoryName(filename);
                         }

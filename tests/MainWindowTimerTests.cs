@@ -142,7 +142,10 @@ namespace DreamboxManagerSuite.Tests
                 {
                     int last = -1;
                     for (int x = 0; x < row.Width; x++)
-                        if (bmp.GetPixel(x, y).R + bmp.GetPixel(x, y).G + bmp.GetPixel(x, y).B < 300) last = x;
+                    {
+                        Color c = bmp.GetPixel(x, y);
+                        if (c.R + c.G + c.B < 300) last = x;
+                    }
                     if (last >= 0) end = Math.Max(end, last);
                     else if (end >= 0) { ends.Add(end); end = -1; }
                 }
