@@ -387,7 +387,7 @@ namespace DreamboxManagerSuite
                 SetLoadingImageVisible(pictureBoxLoadingEPG, true);
                 SetCursorInContainer(splitContainerVLC.Panel1, System.Windows.Forms.Cursors.WaitCursor);
                 intChannelListGridRow = dataGridViewChannelList.CurrentCell.RowIndex;
-                clsServcice cService = (clsServcice)dataGridViewChannelList.CurrentRow.DataBoundItem;
+                clsService cService = (clsService)dataGridViewChannelList.CurrentRow.DataBoundItem;
                 clsWebDreamboxClient WebClient = new clsWebDreamboxClient(this.cProfile, "/web/epgservice?sRef=" + Uri.EscapeDataString(cService.E2EventServiceReference));
                 WebClient.DownloadStringCompleted += new DownloadStringCompletedEventHandler(WebClient_DownloadEPGList_Complete);
                 WebClient.DownloadStringAsync();
@@ -559,7 +559,7 @@ namespace DreamboxManagerSuite
                 SetCursorInContainer(this.splitContainerTV.Panel1, System.Windows.Forms.Cursors.WaitCursor);
                 SetLoadingImageVisible(pictureBoxLoadingChannellist, true);
                 intChannelListGridRow = -1;
-                clsServcice cSelectedServiceType = (clsServcice)this.toolStripComboBoxSelectionType.SelectedItem;
+                clsService cSelectedServiceType = (clsService)this.toolStripComboBoxSelectionType.SelectedItem;
                 if (cSelectedServiceType != null)
                 {
                     if (intChannelListGridRowRefresh == -1)
@@ -569,7 +569,7 @@ namespace DreamboxManagerSuite
                     var selectionDisplayComboBoxControl = (ComboBox)toolStripComboBoxSelectionDisplay.Control;
                     selectionDisplayComboBoxControl.DataSource = null;
                     toolStripComboBoxSelectionDisplay.Items.Clear();
-                    clsServcice cSelectedServiceTypeMode = (clsServcice)toolStripComboBoxSelectionMode.SelectedItem;
+                    clsService cSelectedServiceTypeMode = (clsService)toolStripComboBoxSelectionMode.SelectedItem;
                     // For the "All" entry, the channels with their current programmes are loaded
                     // straight into the grid. Any other entry first loads a list of bouquets into
                     // the selection combo box.
@@ -622,7 +622,7 @@ namespace DreamboxManagerSuite
                 // uses them from the start.
                 itemComboBoxControl.DisplayMember = "E2EventServiceName";
                 itemComboBoxControl.ValueMember = "E2EventServiceReference";
-                clsServcice cSelectedServiceTypeMode = (clsServcice)toolStripComboBoxSelectionMode.SelectedItem;
+                clsService cSelectedServiceTypeMode = (clsService)toolStripComboBoxSelectionMode.SelectedItem;
                 if (cSelectedServiceTypeMode.E2EventServiceName == "TV")
                 {
                     itemComboBoxControl.DataSource = clsServiceType.ServiceTypeTV();

@@ -90,7 +90,7 @@ namespace DreamboxManagerSuite {
 
         private void switchToolStripMenuSwitchService_Click(object sender, EventArgs e) {
             if (dataGridViewChannelList.CurrentCell != null) {
-                clsServcice Service = (clsServcice)dataGridViewChannelList.CurrentRow.DataBoundItem;
+                clsService Service = (clsService)dataGridViewChannelList.CurrentRow.DataBoundItem;
                 // The service reference is escaped because it is passed as a query value.
                 clsWebDreamboxClient wc = new clsWebDreamboxClient(cProfile, String.Format("/web/zap?sRef={0}", System.Uri.EscapeDataString(Service.E2EventServiceReference)));
                 wc.DownloadStringCompleted += new DownloadStringCompletedEventHandler(WebClient_Zap_Complete);
@@ -334,15 +334,15 @@ namespace DreamboxManagerSuite {
         private void panelVLC_DragEnter(object sender, DragEventArgs e) {
             // Only movies and services dragged from this application's lists are accepted. Other
             // drag data gets no effect and cannot be dropped.
-            if (e.Data.GetDataPresent(typeof(clsMovie)) || e.Data.GetDataPresent(typeof(clsServcice))) e.Effect = DragDropEffects.All;
+            if (e.Data.GetDataPresent(typeof(clsMovie)) || e.Data.GetDataPresent(typeof(clsService))) e.Effect = DragDropEffects.All;
         }
 
         private void panelVLC_DragDrop(object sender, DragEventArgs e) {
             if (e.Data.GetDataPresent(typeof(clsMovie))) {
                 clsMovie Movie = (clsMovie)e.Data.GetData(typeof(clsMovie));
                 playMovieService(Movie);
-            } else if (e.Data.GetDataPresent(typeof(clsServcice))) {
-                clsServcice Service = (clsServcice)e.Data.GetData(typeof(clsServcice));
+            } else if (e.Data.GetDataPresent(typeof(clsService))) {
+                clsService Service = (clsService)e.Data.GetData(typeof(clsService));
                 playTVRadioService(Service);
             }
         }
@@ -357,7 +357,7 @@ namespace DreamboxManagerSuite {
                 if (hit.RowIndex != -1) {
                     if (dataGridViewChannelList.CurrentCell != null) {
                         DataObject data = new DataObject();
-                        clsServcice Service = (clsServcice)dataGridViewChannelList.CurrentRow.DataBoundItem;
+                        clsService Service = (clsService)dataGridViewChannelList.CurrentRow.DataBoundItem;
                         data.SetData(Service);
                         DoDragDrop(data, DragDropEffects.Copy);
                     }
@@ -476,12 +476,12 @@ namespace DreamboxManagerSuite {
 
         private void playTVRadioService() {
             if (dataGridViewChannelList.CurrentCell != null) {
-                clsServcice Service = (clsServcice)dataGridViewChannelList.CurrentRow.DataBoundItem;
+                clsService Service = (clsService)dataGridViewChannelList.CurrentRow.DataBoundItem;
                 playTVRadioService(Service);
             }
         }
 
-        private void playTVRadioService(clsServcice Service) {
+        private void playTVRadioService(clsService Service) {
             // Credentials are embedded in the stream URL, and live services are streamed from port
             // 8001 using the service reference as the path.
             string URL = String.Format("http://{0}:{1}@{2}:8001/{3}", cProfile.Username, cProfile.Password, cProfile.IP, Service.E2EventServiceReference);

@@ -55,7 +55,7 @@ namespace DreamboxManagerSuite.Tests
         DataGridView Guide { get { return Field<DataGridView>(form, "dataGridViewEPG"); } }
         string Status { get { return Field<ToolStripStatusLabel>(form, "toolStripStatusLabel1").Text; } }
         VlcMediaPlayer Player { get { return Field<VlcMediaPlayer>(form, "player"); } }
-        static string Ref(DataGridViewRow row) { return ((clsServcice)row.DataBoundItem).E2EventServiceReference; }
+        static string Ref(DataGridViewRow row) { return ((clsService)row.DataBoundItem).E2EventServiceReference; }
 
         void Call(string handler, params object[] args)
         {
@@ -167,7 +167,7 @@ namespace DreamboxManagerSuite.Tests
         public void DroppingAChannelOnThePlayerStreamsIt()
         {
             var data = new DataObject();
-            data.SetData((clsServcice)Channels.Rows[3].DataBoundItem);
+            data.SetData((clsService)Channels.Rows[3].DataBoundItem);
             Call("panelVLC_DragDrop", null, new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy));
             Assert.True(Playing(), "status: " + Status);
         }

@@ -5,7 +5,7 @@ namespace DreamboxManagerSuite.Classes
     /// <summary>
     /// One event of /web/epgservice or /web/epgsearch: a service event with its event id.
     /// </summary>
-    public class clsEPGData : clsServcice
+    public class clsEPGData : clsService
     {
         private int? e2eventid;
 

@@ -13,20 +13,20 @@ namespace DreamboxManagerSuite.Classes
         /// Kept across calls, so calling getServiceList again appends to the same list and returns
         /// it.
         /// </summary>
-        private List<clsServcice> Servicelist;
+        private List<clsService> Servicelist;
 
         /// <summary>
         /// Constructor
         /// </summary>
         public clsServiceList()
         {
-            Servicelist = new List<clsServcice>();
+            Servicelist = new List<clsService>();
         }
 
         /// <summary>
         /// Gets a List of Services
         /// </summary>
-        public List<clsServcice> getServiceList(string xmlstring)
+        public List<clsService> getServiceList(string xmlstring)
         {
             XmlDocument doc = new XmlDocument();
             // No resolver, so external entities and DTD references in the returned XML are not
@@ -97,7 +97,7 @@ namespace DreamboxManagerSuite.Classes
                         eventservicename = nodeList[i].ChildNodes[j].InnerText;
                         // The entry is built when e2eventservicename is reached, so only children
                         // that come before it in the event are used; later ones are ignored.
-                        clsServcice NewService = new clsServcice(eventservicereference, eventservicename, eventstart, eventduration, eventtitle, eventid, event_description);
+                        clsService NewService = new clsService(eventservicereference, eventservicename, eventstart, eventduration, eventtitle, eventid, event_description);
                         Servicelist.Add(NewService);
                     }
                 }

@@ -7,24 +7,24 @@ namespace DreamboxManagerSuite.Classes
     /// </summary>
     public static class clsServiceType
     {
-        public static List<clsServcice> ServiceTypeTV()
+        public static List<clsService> ServiceTypeTV()
         {
-            return new List<clsServcice>() { new clsServcice("FROM BOUQUET \"bouquets.tv\" ORDER BY bouquet", "Bouquets"), new clsServcice("FROM PROVIDERS ORDER BY name", "Provider") };
+            return new List<clsService>() { new clsService("FROM BOUQUET \"bouquets.tv\" ORDER BY bouquet", "Bouquets"), new clsService("FROM PROVIDERS ORDER BY name", "Provider") };
         }
 
         /// <summary>
         /// Same as the TV list except the bouquet file; the Provider query is identical.
         /// </summary>
-        public static List<clsServcice> ServiceTypeRadio()
+        public static List<clsService> ServiceTypeRadio()
         {
-            return new List<clsServcice>() { new clsServcice("FROM BOUQUET \"bouquets.radio\" ORDER BY bouquet", "Bouquets"), new clsServcice("FROM PROVIDERS ORDER BY name", "Provider") };
+            return new List<clsService>() { new clsService("FROM BOUQUET \"bouquets.radio\" ORDER BY bouquet", "Bouquets"), new clsService("FROM PROVIDERS ORDER BY name", "Provider") };
         }
 
-        public static List<clsServcice> ServiceMode()
+        public static List<clsService> ServiceMode()
         {
-            return new List<clsServcice>() { 
-                new clsServcice("1:7:1:0:0:0:0:0:0:0:(type == 1) || (type == 17) || (type == 195) || (type == 25)", "TV"), 
-                new clsServcice("1:7:2:0:0:0:0:0:0:0:(type == 2)", "Radio"),
+            return new List<clsService>() { 
+                new clsService("1:7:1:0:0:0:0:0:0:0:(type == 1) || (type == 17) || (type == 195) || (type == 25)", "TV"), 
+                new clsService("1:7:2:0:0:0:0:0:0:0:(type == 2)", "Radio"),
             };
         }
     }

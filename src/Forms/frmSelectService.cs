@@ -165,8 +165,8 @@ namespace DreamboxManagerSuite.Forms
 
         private void comboBoxMode_SelectedIndexChanged(object sender, EventArgs e)
         {
-            clsServcice cMode = (clsServcice)comboBoxMode.SelectedItem;
-            clsServcice cType = (cMode.E2EventServiceName == "TV") ? clsServiceType.ServiceTypeTV()[0] : clsServiceType.ServiceTypeRadio()[0];
+            clsService cMode = (clsService)comboBoxMode.SelectedItem;
+            clsService cType = (cMode.E2EventServiceName == "TV") ? clsServiceType.ServiceTypeTV()[0] : clsServiceType.ServiceTypeRadio()[0];
             comboBoxBouquet.DisplayMember = "E2ServiceName";
             comboBoxBouquet.DataSource = new clsBouquetList().getBouquetList(Download(string.Format("/web/getservices?sRef={0}{1}", Uri.EscapeDataString(cMode.E2EventServiceReference), Uri.EscapeDataString(cType.E2EventServiceReference))));
         }
@@ -201,7 +201,7 @@ namespace DreamboxManagerSuite.Forms
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            clsServcice cService = (clsServcice)listBoxServices.SelectedItem;
+            clsService cService = (clsService)listBoxServices.SelectedItem;
             if (cService != null)
             {
                 ServiceReference = cService.E2EventServiceReference;

@@ -6,7 +6,7 @@ namespace DreamboxManagerSuite.Classes
     /// Holds one EPG event row for a service. The event fields are nullable so that a service can
     /// be listed without programme data.
     /// </summary>
-    public class clsServcice
+    public class clsService
     {
         protected string e2eventservicereference;
         protected string e2eventservicename;
@@ -16,7 +16,7 @@ namespace DreamboxManagerSuite.Classes
         protected string e2eventdescriptionextended;
         protected string e2eventdescription;
 
-        public clsServcice(
+        public clsService(
             string reference,
             string name,
             int? start,
@@ -38,7 +38,7 @@ namespace DreamboxManagerSuite.Classes
         /// Service-only entry: all event fields stay null, so both readable time spans come out as
         /// empty strings.
         /// </summary>
-        public clsServcice(
+        public clsService(
             string reference,
             string name)
         {
@@ -51,7 +51,7 @@ namespace DreamboxManagerSuite.Classes
             this.e2eventdescription = null;
         }
 
-        public clsServcice()
+        public clsService()
         {
             this.e2eventservicename = null;
             this.e2eventservicereference = null;
