@@ -17,7 +17,7 @@ namespace DreamboxManagerSuite
         #region "Designer Functions"
         private void InitializeCaptions()
         {
-            clsLanguage.IntializeControl(this.Controls);
+            clsLanguage.InitializeControl(this.Controls);
             //refresh captions of components
             clsLanguage.InitializeComponents(components);
         }

@@ -63,11 +63,11 @@ namespace DreamboxManagerSuite.Classes
             // Resource keys store a line break as a backslash followed by n. Example: "Line1", a
             // line break and "Line2" are looked up as Line1\nLine2 with a literal backslash.
             string input = text.Replace("\n", "\\n");
-            string text2 = GetResourceManager().GetString(input, GetCulture());
+            string translated = GetResourceManager().GetString(input, GetCulture());
             // A missing key returns the source text unchanged, so untranslated strings still show.
-            if (text2 == null)
-                text2 = input;
-            return text2.Replace("\\n", "\n");
+            if (translated == null)
+                translated = input;
+            return translated.Replace("\\n", "\n");
         }
 
         /// <summary>
@@ -84,16 +84,16 @@ namespace DreamboxManagerSuite.Classes
                     if (component.GetType() == typeof(ContextMenuStrip))
                     {
                         ContextMenuStrip cms = (ContextMenuStrip)component;
-                        IntializeContextMenuStrip(cms);
+                        InitializeContextMenuStrip(cms);
                     }
                 }
             }
         }
 
         /// <summary>
-        /// Intiailze control
+        /// Initialize control
         /// </summary>
-        public static void IntializeControl(Control.ControlCollection mainControl)
+        public static void InitializeControl(Control.ControlCollection mainControl)
         {
             // All checks compare exact types, so derived controls fall through to the final branch
             // and get only their own Text translated.
@@ -104,7 +104,7 @@ namespace DreamboxManagerSuite.Classes
                 if (ctr.GetType() == typeof(MenuStrip))
                 {
                     MenuStrip mnuStrip = (MenuStrip)ctr;
-                    IntializeMenuStrip(mnuStrip);
+                    InitializeMenuStrip(mnuStrip);
                 }
 
                 if (ctr.GetType() == typeof(SplitContainer))
@@ -113,18 +113,18 @@ namespace DreamboxManagerSuite.Classes
 
                     // The container's own Text is not translated, only the controls inside both
                     // panels.
-                    IntializeControl(spltContainer.Panel1.Controls);
-                    IntializeControl(spltContainer.Panel2.Controls);
+                    InitializeControl(spltContainer.Panel1.Controls);
+                    InitializeControl(spltContainer.Panel2.Controls);
                 }
                 else if (ctr.GetType() == typeof(ToolStrip))
                 {
-                    ToolStrip toolStrip1 = (ToolStrip)ctr;
-                    IntializeToolStrip(toolStrip1);
+                    ToolStrip toolStrip = (ToolStrip)ctr;
+                    InitializeToolStrip(toolStrip);
                 }
                 else if (ctr.GetType() == typeof(Panel))
                 {
                     Panel pnl = (Panel)ctr;
-                    IntializeControl(pnl.Controls);
+                    InitializeControl(pnl.Controls);
                 }
                 else if (ctr.GetType() == typeof(TreeView))
                 {
@@ -139,12 +139,12 @@ namespace DreamboxManagerSuite.Classes
                         gb.Text = GetString(gb.Text);
                     }
                     catch { continue; }
-                    IntializeControl(gb.Controls);
+                    InitializeControl(gb.Controls);
                 }
                 else if (ctr.GetType() == typeof(TabControl))
                 {
                     TabControl tb = (TabControl)ctr;
-                    IntializeTabControl(tb.TabPages);
+                    InitializeTabControl(tb.TabPages);
                 }
                 else
                 {
@@ -160,12 +160,12 @@ namespace DreamboxManagerSuite.Classes
         /// <summary>
         /// Initialize TabPage
         /// </summary>
-        private static void IntializeTabControl(TabControl.TabPageCollection pages)
+        private static void InitializeTabControl(TabControl.TabPageCollection pages)
         {
             foreach (TabPage page in pages)
             {
                 // Controls inside the page are translated before the page caption.
-                IntializeControl(page.Controls);
+                InitializeControl(page.Controls);
                 try
                 {
                     page.Text = GetString(page.Text);
@@ -175,9 +175,9 @@ namespace DreamboxManagerSuite.Classes
         }
 
         /// <summary>
-        /// Initiailze ToolStrip
+        /// Initialize ToolStrip
         /// </summary>
-        private static void IntializeToolStrip(ToolStrip toolstrip)
+        private static void InitializeToolStrip(ToolStrip toolstrip)
         {
             foreach (object item in toolstrip.Items)
             {
@@ -192,7 +192,7 @@ namespace DreamboxManagerSuite.Classes
                     catch { continue; }
 
                     if (_item.GetType() == typeof(ToolStripSplitButton))
-                        IntializeToolStripSplitButton((ToolStripSplitButton)_item);
+                        InitializeToolStripSplitButton((ToolStripSplitButton)_item);
                 }
             }
         }
@@ -200,7 +200,7 @@ namespace DreamboxManagerSuite.Classes
         /// <summary>
         /// Initialize ToolStripSplitButton
         /// </summary>
-        private static void IntializeToolStripSplitButton(ToolStripSplitButton toolStripSplitButton)
+        private static void InitializeToolStripSplitButton(ToolStripSplitButton toolStripSplitButton)
         {
             foreach (object item in toolStripSplitButton.DropDownItems)
             {
@@ -217,9 +217,9 @@ namespace DreamboxManagerSuite.Classes
         }
 
         /// <summary>
-        /// Intitialize MenuStrip
+        /// Initialize MenuStrip
         /// </summary>
-        private static void IntializeMenuStrip(MenuStrip menustrip)
+        private static void InitializeMenuStrip(MenuStrip menustrip)
         {
             foreach (var item in menustrip.Items)
             {
@@ -230,7 +230,7 @@ namespace DreamboxManagerSuite.Classes
                     {
                         // Sub-items are translated before the item's own caption. A failure on one
                         // caption leaves the others unaffected.
-                        IntializeToolStripMenuItem(menuItem);
+                        InitializeToolStripMenuItem(menuItem);
                         try
                         {
                             menuItem.Text = GetString(menuItem.Text);
@@ -244,16 +244,16 @@ namespace DreamboxManagerSuite.Classes
         /// <summary>
         /// Initialize ToolStripMenuItem
         /// </summary>
-        private static void IntializeToolStripMenuItem(ToolStripMenuItem item)
+        private static void InitializeToolStripMenuItem(ToolStripMenuItem item)
         {
-            foreach (object dropDropItem in item.DropDownItems)
+            foreach (object dropDownItem in item.DropDownItems)
             {
-                if (dropDropItem.GetType() == typeof(ToolStripMenuItem))
+                if (dropDownItem.GetType() == typeof(ToolStripMenuItem))
                 {
-                    ToolStripMenuItem menuItem = (ToolStripMenuItem)dropDropItem;
+                    ToolStripMenuItem menuItem = (ToolStripMenuItem)dropDownItem;
                     if (menuItem.GetType() == typeof(ToolStripMenuItem))
                     {
-                        IntializeToolStripMenuItem(menuItem);
+                        InitializeToolStripMenuItem(menuItem);
                         try
                         {
                             menuItem.Text = GetString(menuItem.Text);
@@ -267,7 +267,7 @@ namespace DreamboxManagerSuite.Classes
         /// <summary>
         /// Initialize ContextMenuStrip
         /// </summary>
-        private static void IntializeContextMenuStrip(ContextMenuStrip contextMenuStrip)
+        private static void InitializeContextMenuStrip(ContextMenuStrip contextMenuStrip)
         {
             foreach (var item in contextMenuStrip.Items)
             {
@@ -276,7 +276,7 @@ namespace DreamboxManagerSuite.Classes
                     ToolStripMenuItem menuItem = (ToolStripMenuItem)item;
                     if (menuItem.GetType() == typeof(ToolStripMenuItem))
                     {
-                        IntializeToolStripMenuItem(menuItem);
+                        InitializeToolStripMenuItem(menuItem);
                         try
                         {
                             menuItem.Text = GetString(menuItem.Text);
@@ -288,7 +288,7 @@ namespace DreamboxManagerSuite.Classes
         }
 
         /// <summary>
-        /// Initialize TreenNodes
+        /// Initialize TreeNodes
         /// </summary>
         private static void InitializeTreeView(TreeNodeCollection Nodes)
         {

@@ -112,7 +112,7 @@ namespace DreamboxManagerSuite.Forms
         public frmAboutBox()
         {
             InitializeComponent();
-            clsLanguage.IntializeControl(this.Controls);
+            clsLanguage.InitializeControl(this.Controls);
             this.Text = clsLanguage.GetString("About");
 
             labelVersion.Text = String.Format("{0} {1}", clsLanguage.GetString("Version"), Assembly.GetExecutingAssembly().GetName().Version);

@@ -582,7 +582,7 @@ namespace DreamboxManagerSuite.Forms
         public frmAddTimer(clsProfile Profile)
         {
             Initialize();
-            clsLanguage.IntializeControl(this.Controls);
+            clsLanguage.InitializeControl(this.Controls);
             this.Text = clsLanguage.GetString("Add new timer");
             cProfile = Profile;
         }
@@ -595,7 +595,7 @@ namespace DreamboxManagerSuite.Forms
         public frmAddTimer(clsProfile Profile, clsE2Timer E2Timer)
         {
             Initialize();
-            clsLanguage.IntializeControl(this.Controls);
+            clsLanguage.InitializeControl(this.Controls);
             this.Text = clsLanguage.GetString("Edit timer");
             cProfile = Profile;
             cE2Timer = E2Timer;
@@ -609,7 +609,7 @@ namespace DreamboxManagerSuite.Forms
         public frmAddTimer(clsProfile Profile, clsEPGData EPGData)
         {
             Initialize();
-            clsLanguage.IntializeControl(this.Controls);
+            clsLanguage.InitializeControl(this.Controls);
             this.Text = clsLanguage.GetString("Add new timer");
             cProfile = Profile;
             cEPGData = EPGData;
@@ -619,7 +619,7 @@ namespace DreamboxManagerSuite.Forms
         private void Initialize()
         {            
             InitializeComponent();
-            clsLanguage.IntializeControl(this.Controls);
+            clsLanguage.InitializeControl(this.Controls);
 
             #region initialize as new timer
             //save information

@@ -65,7 +65,7 @@ namespace DreamboxManagerSuite.Forms
             this.Shown += new EventHandler(frmEnigma2Restart_Shown);
             this.FormClosed += new FormClosedEventHandler(frmEnigma2Restart_FormClosed);
 
-            clsLanguage.IntializeControl(this.Controls);
+            clsLanguage.InitializeControl(this.Controls);
             this.Text = clsLanguage.GetString(this.Text);
         }
 

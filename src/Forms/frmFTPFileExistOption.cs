@@ -32,7 +32,7 @@ namespace DreamboxManagerSuite.Forms
         public frmFTPFileExistOption(string localFile, string remoteFile, string message, int direction, clsProfile profile)
         {
             InitializeComponent();
-            clsLanguage.IntializeControl(this.Controls);
+            clsLanguage.InitializeControl(this.Controls);
 
             cProfile = profile;
             isDownload = (direction == 1);

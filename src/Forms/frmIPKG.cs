@@ -140,7 +140,7 @@ namespace DreamboxManagerSuite.Forms
         public frmIPKG(clsProfile Profile, TelnetInterfaceCommandType commandtype, string commandtext)
 		{
 			InitializeComponent();
-			clsLanguage.IntializeControl(this.Controls);
+			clsLanguage.InitializeControl(this.Controls);
 			
 			cProfile = Profile;
             commandType = commandtype;

@@ -18,7 +18,7 @@ namespace DreamboxManagerSuite.Forms
         public frmInputBox(string message, string prompt, string title, string defaultText)
         {
             InitializeComponent();
-            clsLanguage.IntializeControl(this.Controls);
+            clsLanguage.InitializeControl(this.Controls);
 
             // Set after the translation pass, which would otherwise look the texts up as keys.
             this.Text = title;

@@ -315,7 +315,7 @@ namespace DreamboxManagerSuite.Forms
         public frmOptions()
         {
             InitializeComponent();
-            clsLanguage.IntializeControl(this.Controls);
+            clsLanguage.InitializeControl(this.Controls);
             this.Text = clsLanguage.GetString("Options");
 
             // Same order as the Deinterlace and Radio visualizations menus of the main form, whose

@@ -256,7 +256,7 @@ namespace DreamboxManagerSuite.Forms
         public frmProfiles()
         {
             InitializeComponent();
-            clsLanguage.IntializeControl(this.Controls);
+            clsLanguage.InitializeControl(this.Controls);
             this.Text = clsLanguage.GetString("Profiles");
 
             profiles = new ArrayList();

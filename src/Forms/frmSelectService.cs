@@ -147,7 +147,7 @@ namespace DreamboxManagerSuite.Forms
         public frmSelectService(clsProfile Profile)
         {
             InitializeComponent();
-            clsLanguage.IntializeControl(this.Controls);
+            clsLanguage.InitializeControl(this.Controls);
             this.Text = clsLanguage.GetString("Select service");
             cProfile = Profile;
         }

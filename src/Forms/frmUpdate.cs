@@ -198,7 +198,7 @@ namespace DreamboxManagerSuite.Forms
         private void Initialize()
         {
             InitializeComponent();
-            clsLanguage.IntializeControl(this.Controls);
+            clsLanguage.InitializeControl(this.Controls);
             this.Text = clsLanguage.GetString("Check for updates");
             labelInstalledVersion.Text = String.Format("{0}: {1}", clsLanguage.GetString("Installed Version"), Assembly.GetExecutingAssembly().GetName().Version);
         }

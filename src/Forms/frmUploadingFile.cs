@@ -25,7 +25,7 @@ namespace DreamboxManagerSuite.Forms
         public frmUploadingFile(string LocalFile, string RemoteFile, clsProfile Profile)
         {
             InitializeComponent();
-            clsLanguage.IntializeControl(this.Controls);
+            clsLanguage.InitializeControl(this.Controls);
             this.Text = clsLanguage.GetString("Uploading file");
 
             cProfile = Profile;
