@@ -307,7 +307,7 @@ namespace DreamboxManagerSuite.Classes
         public clsE2Timer(string ServiceReference, string Name, string Description, int TimeBegin, int TimeEnd, int JustPlay, int AfterEvent,
             string Location, string ServiceName, int EIT, string DescriptionExtended, bool Disabled, int Duration, int StatePrepare, string Tags,
             int State, byte Repeated, bool Cancled, int ToggleDisabled, string ToggleDisabledImg, string LogEntries, string FileName, int BackOff,
-            int NextActivision, bool FirstPrepare, int DontSave)
+            int NextActivation, bool FirstPrepare, int DontSave)
         {
             e2servicereference = ServiceReference;
             e2name = Name;
@@ -332,7 +332,7 @@ namespace DreamboxManagerSuite.Classes
             e2logentries = LogEntries;
             e2filename = FileName;
             e2backoff = BackOff;
-            e2nextactivation = NextActivision;
+            e2nextactivation = NextActivation;
             e2firsttryprepare = FirstPrepare;
             e2dontsave = DontSave;
         }

@@ -8,7 +8,7 @@ namespace DreamboxManagerSuite.Classes
     /// </summary>
     public class clsFTPCommandsBGWorkerResult
     {
-        FTPCommandType commandTye;
+        FTPCommandType commandType;
         object result;
 
         public object Result
@@ -19,20 +19,20 @@ namespace DreamboxManagerSuite.Classes
 
         public FTPCommandType FTPCommandtype
         {
-            get { return commandTye; }
-            set { commandTye = value; }
+            get { return commandType; }
+            set { commandType = value; }
         }
 
         public clsFTPCommandsBGWorkerResult(object ftpresult, FTPCommandType type)
         {
             result = ftpresult;
-            commandTye = type;
+            commandType = type;
         }
     }
 
     class clsFTPCommandsBGWorker
     {
-        FTPCommandType commandTye;
+        FTPCommandType commandType;
         List<clsFTPCommandsBGWorkerResult> results;
         clsFTPItem ftpItem;
 
@@ -49,8 +49,8 @@ namespace DreamboxManagerSuite.Classes
 
         public FTPCommandType FTPCommandtype
         {
-            get { return commandTye; }
-            set { commandTye = value; }
+            get { return commandType; }
+            set { commandType = value; }
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace DreamboxManagerSuite.Classes
         /// </summary>
         public clsFTPCommandsBGWorker(clsFTPItem item, FTPCommandType type)
         {
-            commandTye = type;
+            commandType = type;
             ftpItem = item;
             results = new List<clsFTPCommandsBGWorkerResult>();
         }
@@ -69,7 +69,7 @@ namespace DreamboxManagerSuite.Classes
         /// </summary>
         public clsFTPCommandsBGWorker(string path)
         {
-            commandTye = FTPCommandType.ListDirectory;
+            commandType = FTPCommandType.ListDirectory;
             ftpItem = new clsFTPItem();
             ftpItem.FileName = path;
             results = new List<clsFTPCommandsBGWorkerResult>();

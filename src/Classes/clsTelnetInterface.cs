@@ -69,7 +69,7 @@ namespace DreamboxManagerSuite.Classes
         clsProfile cProfile;
         int CommandWorkIndex;
 
-        public clsTelnetInterface(clsProfile Profile, string Command, bool hallodummy)
+        public clsTelnetInterface(clsProfile Profile, string Command, bool unused)
         {
             cProfile = Profile;
             CommandWorkIndex = -1;
