@@ -30,25 +30,25 @@ namespace DreamboxManagerSuite.Classes
                 // Malformed XML yields null, not an empty list.
                 return null;
             }
-            XmlNodeList bouqueten = xmlDoc.GetElementsByTagName("e2service");
+            XmlNodeList bouquetNodes = xmlDoc.GetElementsByTagName("e2service");
 
             clsBouquet bouquet;
-            for (int i = 0; i < bouqueten.Count; i++)
+            for (int i = 0; i < bouquetNodes.Count; i++)
             {
                 bouquet = new clsBouquet();
-                for (int j = 0; j < (bouqueten[i].ChildNodes.Count); j++)
+                for (int j = 0; j < (bouquetNodes[i].ChildNodes.Count); j++)
                 {
-                    if (bouqueten[i].ChildNodes[j].Name == "e2servicename")
+                    if (bouquetNodes[i].ChildNodes[j].Name == "e2servicename")
                     {
-                        bouquet.E2ServiceName = bouqueten[i].ChildNodes[j].InnerText;
+                        bouquet.E2ServiceName = bouquetNodes[i].ChildNodes[j].InnerText;
                         // The entry is added when its name element is seen. A reference read
                         // afterwards still lands in the same object, and services without a name
                         // are never added.
                         Bouquetlist.Add(bouquet);
                     }
-                    if (bouqueten[i].ChildNodes[j].Name == "e2servicereference")
+                    if (bouquetNodes[i].ChildNodes[j].Name == "e2servicereference")
                     {
-                        bouquet.E2ServiceReference = bouqueten[i].ChildNodes[j].InnerText;
+                        bouquet.E2ServiceReference = bouquetNodes[i].ChildNodes[j].InnerText;
                     }
                 }
             }

@@ -60,8 +60,8 @@ namespace DreamboxManagerSuite.Classes
             int e2state;
             byte e2repeated;
             bool e2cancled;
-            int e2toggledisable;
-            string e2toggledisableimg;
+            int e2toggledisabled;
+            string e2toggledisabledimg;
             string e2logentries;
             string e2filename;
             int e2backoff;
@@ -91,8 +91,8 @@ namespace DreamboxManagerSuite.Classes
                 e2state = -1;
                 e2repeated = 0;
                 e2cancled = false;
-                e2toggledisable = -1;
-                e2toggledisableimg = "";
+                e2toggledisabled = -1;
+                e2toggledisabledimg = "";
                 e2logentries = "";
                 e2filename = "";
                 e2backoff = -1;
@@ -134,11 +134,11 @@ namespace DreamboxManagerSuite.Classes
                         if (E2TimerList[i].ChildNodes[j].Name == "e2repeated"){e2repeated = (E2TimerList[i].ChildNodes[j].InnerText.Length > 0) ? Byte.Parse(E2TimerList[i].ChildNodes[j].InnerText) : Convert.ToByte(0);}
                         if (E2TimerList[i].ChildNodes[j].Name == "e2dontsave") { e2dontsave = (E2TimerList[i].ChildNodes[j].InnerText.Length > 0) ? Convert.ToInt32(E2TimerList[i].ChildNodes[j].InnerText) : -1; }
                         if (E2TimerList[i].ChildNodes[j].Name == "e2cancled") { e2cancled = (E2TimerList[i].ChildNodes[j].InnerText.Equals("0")) ? false : true;}
-                        if (E2TimerList[i].ChildNodes[j].Name == "e2toggledisabled"){e2toggledisable = (E2TimerList[i].ChildNodes[j].InnerText.Length > 0) ? Convert.ToInt32(E2TimerList[i].ChildNodes[j].InnerText) : -1;}
+                        if (E2TimerList[i].ChildNodes[j].Name == "e2toggledisabled"){e2toggledisabled = (E2TimerList[i].ChildNodes[j].InnerText.Length > 0) ? Convert.ToInt32(E2TimerList[i].ChildNodes[j].InnerText) : -1;}
                         // A timer is stored only when its e2toggledisabledimg child is read, using
                         // the values gathered so far; children listed after it are not applied,
                         // and an element without it is never added.
-                        if (E2TimerList[i].ChildNodes[j].Name == "e2toggledisabledimg") { e2toggledisableimg = E2TimerList[i].ChildNodes[j].InnerText; Timerlist.Add(new clsE2Timer(e2servicereference, e2name, e2description, e2timebegin, e2timeend, e2justplay, e2afterevent, e2location, e2servicename, e2eit, e2descriptionextended, e2disabled, e2duration, e2startprepare, e2tags, e2state, e2repeated, e2cancled, e2toggledisable, e2toggledisableimg, e2logentries, e2filename, e2backoff, e2nextactivation, e2firsttryprepare,e2dontsave));}
+                        if (E2TimerList[i].ChildNodes[j].Name == "e2toggledisabledimg") { e2toggledisabledimg = E2TimerList[i].ChildNodes[j].InnerText; Timerlist.Add(new clsE2Timer(e2servicereference, e2name, e2description, e2timebegin, e2timeend, e2justplay, e2afterevent, e2location, e2servicename, e2eit, e2descriptionextended, e2disabled, e2duration, e2startprepare, e2tags, e2state, e2repeated, e2cancled, e2toggledisabled, e2toggledisabledimg, e2logentries, e2filename, e2backoff, e2nextactivation, e2firsttryprepare,e2dontsave));}
                     }
                 
             }

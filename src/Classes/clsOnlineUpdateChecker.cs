@@ -18,7 +18,7 @@ namespace DreamboxManagerSuite.Classes
         private Uri weburl;
 
         //class
-        private WebClient onlineUpdateChecker;
+        private WebClient webClient;
 
         //variables
         private string name;
@@ -87,8 +87,8 @@ namespace DreamboxManagerSuite.Classes
         public clsOnlineUpdateChecker()
         {
             weburl = new Uri(webURLXMLstring);
-            onlineUpdateChecker = new WebClient();
-            onlineUpdateChecker.Encoding = System.Text.Encoding.UTF8;
+            webClient = new WebClient();
+            webClient.Encoding = System.Text.Encoding.UTF8;
             name = "";
             updateVersion = "";
             url = "";
@@ -111,7 +111,7 @@ namespace DreamboxManagerSuite.Classes
             try
             {
                 // On a download failure ret stays empty and the whole XML step is skipped.
-                var buffer = onlineUpdateChecker.DownloadData(weburl);
+                var buffer = webClient.DownloadData(weburl);
                 ret = System.Text.Encoding.UTF8.GetString(buffer);
             }
             catch (Exception e)

@@ -81,7 +81,7 @@ namespace DreamboxManagerSuite.Classes
         public static Image GetScreenshotImage(string options, clsProfile cProfile)
         {
             HttpWebRequest webRequest;
-            Image i = null;
+            Image image = null;
 
             try
             {
@@ -114,8 +114,8 @@ namespace DreamboxManagerSuite.Classes
                             mstreamIn.Position = 0;
                             // The image keeps a stream of its own, since GDI+ reads its source
                             // again after decoding and mstreamIn is closed below.
-                            try { i = Image.FromStream(new MemoryStream(mstreamIn.ToArray())); }
-                            catch { i = null; }
+                            try { image = Image.FromStream(new MemoryStream(mstreamIn.ToArray())); }
+                            catch { image = null; }
                             mstreamIn.Flush();
                             mstreamIn.Close();
                         }
@@ -131,7 +131,7 @@ namespace DreamboxManagerSuite.Classes
             }
 
             webRequest = null;
-            return i;
+            return image;
         }
 
         #endregion

@@ -55,9 +55,10 @@ namespace DreamboxManagerSuite.Classes
                 string eventtitle = "";
                 string eventservicereference = "";
                 string eventservicename = "";
-                // eventid is never filled from the XML and is always passed as an empty string.
-                string eventid = "";
-                string event_description = "";
+                // The extended description is not read from this XML and is always passed as an
+                // empty string.
+                string eventdescriptionextended = "";
+                string eventdescription = "";
 
                 for (int j = 0; j < nodeList[i].ChildNodes.Count; j++)
                 {
@@ -87,7 +88,7 @@ namespace DreamboxManagerSuite.Classes
                         eventtitle = nodeList[i].ChildNodes[j].InnerText;
 
                     if (nodeList[i].ChildNodes[j].Name == "e2eventdescription")
-                        event_description = nodeList[i].ChildNodes[j].InnerText;
+                        eventdescription = nodeList[i].ChildNodes[j].InnerText;
 
                     if (nodeList[i].ChildNodes[j].Name == "e2eventservicereference")
                         eventservicereference = nodeList[i].ChildNodes[j].InnerText;
@@ -97,7 +98,7 @@ namespace DreamboxManagerSuite.Classes
                         eventservicename = nodeList[i].ChildNodes[j].InnerText;
                         // The entry is built when e2eventservicename is reached, so only children
                         // that come before it in the event are used; later ones are ignored.
-                        clsService NewService = new clsService(eventservicereference, eventservicename, eventstart, eventduration, eventtitle, eventid, event_description);
+                        clsService NewService = new clsService(eventservicereference, eventservicename, eventstart, eventduration, eventtitle, eventdescriptionextended, eventdescription);
                         Servicelist.Add(NewService);
                     }
                 }
