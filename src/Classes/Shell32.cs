@@ -48,8 +48,8 @@ namespace DreamboxManagerSuite.Classes
         public static string GetFileTypeName(string extension)
         {
             SHFILEINFO shfi = new SHFILEINFO();
-            uint flags = (uint)(Shell32.SHGFI_TYPENAME | Shell32.SHGFI_USEFILEATTRIBUTES);
-            uint attributes = (uint)(FILE_ATTRIBUTE_NORMAL);
+            uint flags = Shell32.SHGFI_TYPENAME | Shell32.SHGFI_USEFILEATTRIBUTES;
+            uint attributes = FILE_ATTRIBUTE_NORMAL;
 
             // Only the extension matters here, so something like ".ts" works with no real file
             // behind it.

@@ -192,9 +192,9 @@ namespace DreamboxManagerSuite.Classes
                 // One-off timers show the full date, while repeating ones show only the days and
                 // times.
                 if (e2repeated == 0)
-                    timeEvent = String.Format("{0}, {1} ... {2}", clsUnixTimeStamp.Timestamp2LongDateString(Convert.ToInt32(e2timebegin)),
-                    clsUnixTimeStamp.Timestamp2TimeString(Convert.ToInt32(e2timebegin)),
-                    clsUnixTimeStamp.Timestamp2TimeString(Convert.ToInt32(e2timeend)));
+                    timeEvent = String.Format("{0}, {1} ... {2}", clsUnixTimeStamp.Timestamp2LongDateString(e2timebegin),
+                    clsUnixTimeStamp.Timestamp2TimeString(e2timebegin),
+                    clsUnixTimeStamp.Timestamp2TimeString(e2timeend));
                 else
                 {
                     string repeated = "";
@@ -234,19 +234,17 @@ namespace DreamboxManagerSuite.Classes
                             repeated = days[repeatedOne];
                         else
                         {
-                            int ii = 0;
                             for (int i = 0; i < repeatList.Count; i++)
                             {
-                                if (ii > 0)
+                                if (i > 0)
                                     repeated += ", ";
                                 repeated += days[repeatList[i]];
-                                ii++;
                             }
                         }
                     }
 
-                    timeEvent = String.Format("{0}, {1} ... {2}", repeated, clsUnixTimeStamp.Timestamp2TimeString(Convert.ToInt32(e2timebegin)).ToString(),
-                       clsUnixTimeStamp.Timestamp2TimeString(Convert.ToInt32(e2timeend)).ToString());
+                    timeEvent = String.Format("{0}, {1} ... {2}", repeated, clsUnixTimeStamp.Timestamp2TimeString(e2timebegin),
+                       clsUnixTimeStamp.Timestamp2TimeString(e2timeend));
                 }
 
                 if (e2justplay == 1)
@@ -283,12 +281,12 @@ namespace DreamboxManagerSuite.Classes
 
         public DateTime E2EventStartDate
         {
-            get { return clsUnixTimeStamp.Timestamp2Date(Convert.ToInt32(e2timebegin)); }
+            get { return clsUnixTimeStamp.Timestamp2Date(e2timebegin); }
         }
 
         public DateTime E2EventEndDate
         {
-            get { return clsUnixTimeStamp.Timestamp2Date(Convert.ToInt32(e2timeend)); }
+            get { return clsUnixTimeStamp.Timestamp2Date(e2timeend); }
         }
 
         public string GetTimerAddResultString

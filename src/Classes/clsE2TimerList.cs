@@ -109,7 +109,7 @@ namespace DreamboxManagerSuite.Classes
                         if (E2TimerList[i].ChildNodes[j].Name == "e2description"){e2description = E2TimerList[i].ChildNodes[j].InnerText;}
                         if (E2TimerList[i].ChildNodes[j].Name == "e2descriptionextended") { e2descriptionextended = E2TimerList[i].ChildNodes[j].InnerText; }
                         // Any text other than "0", including an empty element, is read as true.
-                        if (E2TimerList[i].ChildNodes[j].Name == "e2disabled") { e2disabled = (E2TimerList[i].ChildNodes[j].InnerText.Equals("0")) ? false : true; }
+                        if (E2TimerList[i].ChildNodes[j].Name == "e2disabled") { e2disabled = !E2TimerList[i].ChildNodes[j].InnerText.Equals("0"); }
                         if (E2TimerList[i].ChildNodes[j].Name == "e2timebegin"){e2timebegin = (E2TimerList[i].ChildNodes[j].InnerText.Length > 0 ) ? Convert.ToInt32(E2TimerList[i].ChildNodes[j].InnerText) : -1;}
                         if (E2TimerList[i].ChildNodes[j].Name == "e2timeend"){e2timeend=(E2TimerList[i].ChildNodes[j].InnerText.Length>0)? Convert.ToInt32(E2TimerList[i].ChildNodes[j].InnerText) : -1;}
                         if (E2TimerList[i].ChildNodes[j].Name == "e2duration") { e2duration = (E2TimerList[i].ChildNodes[j].InnerText.Length > 0) ? Convert.ToInt32(E2TimerList[i].ChildNodes[j].InnerText) : -1; }
@@ -127,13 +127,13 @@ namespace DreamboxManagerSuite.Classes
                         if (E2TimerList[i].ChildNodes[j].Name == "e2tags") { e2tags = E2TimerList[i].ChildNodes[j].InnerText; }
                         if (E2TimerList[i].ChildNodes[j].Name == "e2backoff") { e2backoff = (E2TimerList[i].ChildNodes[j].InnerText.Length > 0) ? Convert.ToInt32(E2TimerList[i].ChildNodes[j].InnerText) : -1; }
                         if (E2TimerList[i].ChildNodes[j].Name == "e2nextactivation") { e2nextactivation = (E2TimerList[i].ChildNodes[j].InnerText.Length > 0) ? Convert.ToInt32(E2TimerList[i].ChildNodes[j].InnerText) : -1; }
-                        if (E2TimerList[i].ChildNodes[j].Name == "e2firsttryprepare") { e2firsttryprepare = (E2TimerList[i].ChildNodes[j].InnerText.Equals("0")) ? false : true; }
+                        if (E2TimerList[i].ChildNodes[j].Name == "e2firsttryprepare") { e2firsttryprepare = !E2TimerList[i].ChildNodes[j].InnerText.Equals("0"); }
                         if (E2TimerList[i].ChildNodes[j].Name == "e2state") { e2state = (E2TimerList[i].ChildNodes[j].InnerText.Length > 0) ? Convert.ToInt32(E2TimerList[i].ChildNodes[j].InnerText) : -1; }
                         // The repeat value is a day bitmask held in a byte; text above 255 or not
                         // a number makes Byte.Parse throw.
                         if (E2TimerList[i].ChildNodes[j].Name == "e2repeated"){e2repeated = (E2TimerList[i].ChildNodes[j].InnerText.Length > 0) ? Byte.Parse(E2TimerList[i].ChildNodes[j].InnerText) : Convert.ToByte(0);}
                         if (E2TimerList[i].ChildNodes[j].Name == "e2dontsave") { e2dontsave = (E2TimerList[i].ChildNodes[j].InnerText.Length > 0) ? Convert.ToInt32(E2TimerList[i].ChildNodes[j].InnerText) : -1; }
-                        if (E2TimerList[i].ChildNodes[j].Name == "e2cancled") { e2cancled = (E2TimerList[i].ChildNodes[j].InnerText.Equals("0")) ? false : true;}
+                        if (E2TimerList[i].ChildNodes[j].Name == "e2cancled") { e2cancled = !E2TimerList[i].ChildNodes[j].InnerText.Equals("0");}
                         if (E2TimerList[i].ChildNodes[j].Name == "e2toggledisabled"){e2toggledisabled = (E2TimerList[i].ChildNodes[j].InnerText.Length > 0) ? Convert.ToInt32(E2TimerList[i].ChildNodes[j].InnerText) : -1;}
                         // A timer is stored only when its e2toggledisabledimg child is read, using
                         // the values gathered so far; children listed after it are not applied,
@@ -187,8 +187,7 @@ namespace DreamboxManagerSuite.Classes
 
                         // End in week-minutes; the duration is divided down to whole minutes.
                         var eTime = bDOW + ((TimeEnd - TimeBegin) / 60);
-                        var start2 = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-                        var rTime = start2.AddSeconds(rq.TimeBegin);
+                        var rTime = start.AddSeconds(rq.TimeBegin);
                         for (int j = 0; j < 7; j++)
                         {
                             // Bit j stands for a weekday: bits 0 to 5 give Monday to Saturday (j +

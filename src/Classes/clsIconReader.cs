@@ -79,7 +79,7 @@ namespace DreamboxManagerSuite.Classes
                 Shell32.SHGetFileInfo(null,
                     Shell32.FILE_ATTRIBUTE_DIRECTORY,
                     ref shfi,
-                    (uint)System.Runtime.InteropServices.Marshal.SizeOf(shfi),
+                    (uint)Marshal.SizeOf(shfi),
                     flags);
             }
             catch (System.DllNotFoundException)

@@ -116,8 +116,8 @@ namespace DreamboxManagerSuite.Classes
             get
             {
                 if (e2eventstart != null && e2eventduration != null)
-                    return clsUnixTimeStamp.Timestamp2TimeString(Convert.ToInt32(e2eventstart)).ToString() + " - " +
-                           clsUnixTimeStamp.Timestamp2TimeString(Convert.ToInt32(e2eventstart + e2eventduration)).ToString();
+                    return clsUnixTimeStamp.Timestamp2TimeString(Convert.ToInt32(e2eventstart)) + " - " +
+                           clsUnixTimeStamp.Timestamp2TimeString(Convert.ToInt32(e2eventstart + e2eventduration));
                 return "";
             }
         }
