@@ -13,7 +13,6 @@ using System.Media;
 using System.Web;
 using System.Timers;
 using DreamboxManagerSuite.Classes;
-using CD = DreamboxManagerSuite.Classes.clsDownload;
 
 namespace DreamboxManagerSuite {
     public partial class frmMain : Form {
