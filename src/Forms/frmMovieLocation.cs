@@ -245,16 +245,16 @@ namespace DreamboxManagerSuite.Forms
         private void bgFTPWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             // make we are connected first
-            bool sucess = true;
+            bool success = true;
             if (!ftpConnection.isConnected)
             {
-                sucess = ftpConnection.Open();
+                success = ftpConnection.Open();
             }
 
-            if (sucess)
+            if (success)
             {
                 clsFTPCommandsBGWorker c_FTPData = e.Argument as clsFTPCommandsBGWorker;
-                sucess = false;
+                success = false;
 
                 switch (c_FTPData.FTPCommandtype)
                 {
@@ -264,16 +264,16 @@ namespace DreamboxManagerSuite.Forms
                         // ".." is sent as a parent-directory command rather than a folder name;
                         // links are entered through their link target name.
                         if (c_FTPData.FTPItem.FileName == "..")
-                            sucess = ftpConnection.changeToParentDir();
+                            success = ftpConnection.changeToParentDir();
                         else
-                            sucess = ftpConnection.SetCurrentDirectory(c_FTPData.FTPItem.isLink ? c_FTPData.FTPItem.LinkFileName : c_FTPData.FTPItem.FileName);
+                            success = ftpConnection.SetCurrentDirectory(c_FTPData.FTPItem.isLink ? c_FTPData.FTPItem.LinkFileName : c_FTPData.FTPItem.FileName);
 
-                        if (sucess)
+                        if (success)
                         {
                             string currdir = string.Empty;
-                            // The assignment keeps sucess in step with the last FTP call, so a
+                            // The assignment keeps success in step with the last FTP call, so a
                             // failed pwd after a successful cwd still cancels the result.
-                            if (sucess = ftpConnection.printCurrentDirectory(ref currdir))
+                            if (success = ftpConnection.printCurrentDirectory(ref currdir))
                             {
                                 // send result to caller
                                 c_FTPData.Results.Add(new clsFTPCommandsBGWorkerResult(currdir, FTPCommandType.GetCurrentDirectory));
@@ -286,20 +286,20 @@ namespace DreamboxManagerSuite.Forms
                     case FTPCommandType.ListDirectory:
 
                         if (c_FTPData.FTPItem.FileName != "..")
-                            sucess = ftpConnection.SetCurrentDirectory(c_FTPData.FTPItem.isLink ? c_FTPData.FTPItem.LinkFileName : c_FTPData.FTPItem.FileName);
+                            success = ftpConnection.SetCurrentDirectory(c_FTPData.FTPItem.isLink ? c_FTPData.FTPItem.LinkFileName : c_FTPData.FTPItem.FileName);
                         else
-                            sucess = ftpConnection.changeToParentDir();
+                            success = ftpConnection.changeToParentDir();
 
-                        if (sucess)
+                        if (success)
                         {
                             string currdir = string.Empty;
-                            if (sucess = ftpConnection.printCurrentDirectory(ref currdir))
+                            if (success = ftpConnection.printCurrentDirectory(ref currdir))
                             {
                                 // send result to caller
                                 c_FTPData.Results.Add(new clsFTPCommandsBGWorkerResult(currdir, FTPCommandType.GetCurrentDirectory));
                                 
                                 List<clsFTPItem> ftplist = new List<clsFTPItem>();
-                                if (sucess = ftpConnection.Dir(ref ftplist, false))
+                                if (success = ftpConnection.Dir(ref ftplist, false))
                                 {
                                     // send result to caller
                                     c_FTPData.Results.Add(new clsFTPCommandsBGWorkerResult(ftplist, FTPCommandType.ListDirectory));
@@ -311,7 +311,7 @@ namespace DreamboxManagerSuite.Forms
                     #region GetCurrentDirectory
                     case FTPCommandType.GetCurrentDirectory:
                         string currentdir = string.Empty;
-                        if (sucess = ftpConnection.printCurrentDirectory(ref currentdir))
+                        if (success = ftpConnection.printCurrentDirectory(ref currentdir))
                         {
                             // send result to caller
                             c_FTPData.Results.Add(new clsFTPCommandsBGWorkerResult(currentdir, FTPCommandType.GetCurrentDirectory));
@@ -320,12 +320,12 @@ namespace DreamboxManagerSuite.Forms
                     #endregion
                 }
 
-                if (sucess)
+                if (success)
                     e.Result = c_FTPData;
 
                 // Any failed FTP step cancels the whole command, so a listing is never shown with
                 // a stale current directory or the reverse.
-                e.Cancel = !sucess;
+                e.Cancel = !success;
                 
             }
             else
@@ -354,7 +354,6 @@ namespace DreamboxManagerSuite.Forms
                 // process result, checking for returned items, and the current dir
                 for (int i = 0; i < c_FTPResult.Results.Count; i++)
                 {
-                    clsFTPCommandsBGWorkerResult FTPWorkerResult = c_FTPResult.Results[i];
                     // Results are told apart by runtime type first and command type second: a List
                     // is a listing, a string is a path.
                     if (c_FTPResult.Results[i].Result.GetType() == typeof(List<clsFTPItem>))
@@ -591,7 +590,7 @@ namespace DreamboxManagerSuite.Forms
         {
             // "Unknown" is the action for selection from code, so only user-driven selection
             // reaches the FTP logic.
-            if (e.Action.ToString() != "Unknown")
+            if (e.Action != TreeViewAction.Unknown)
             {
                 updateFTPData(e.Node);
             }
@@ -612,7 +611,7 @@ namespace DreamboxManagerSuite.Forms
                     // Nodes made from path segments carry no clsFTPItem, so one is built from the
                     // node key, which holds the full path.
                     ftpItem = new clsFTPItem();
-                    ftpItem.FileName = Node.Name; ;
+                    ftpItem.FileName = Node.Name;
                     ftpItem.isDirectory = true;
                 }
 
@@ -675,7 +674,7 @@ namespace DreamboxManagerSuite.Forms
         private void treeViewFTP_BeforeSelect(object sender, TreeViewCancelEventArgs e)
         {
             // if not action unknown (ie action from code the node has been programmed to expand for some reason when manualy expanded this
-            if (e.Action.ToString() != "Unknown")
+            if (e.Action != TreeViewAction.Unknown)
             {
                 // A selection change while a command runs is refused, so the tree never moves away
                 // from what the worker will report.
