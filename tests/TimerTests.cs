@@ -253,7 +253,7 @@ namespace DreamboxManagerSuite.Tests
                 Assert.Equal(clsLanguage.GetString("Add new timer"), frm.Text);
                 Save(frm, f =>
                 {
-                    typeof(frmAddTimer).GetMethod("pictureBox1_MouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, null });
+                    typeof(frmAddTimer).GetMethod("pictureBoxSelectServiceButton_MouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, null });
                     Assert.Equal("ZDF HD", MainWindowTests.Field<TextBox>(f, "txtServiceName").Text);
                     MainWindowTests.Field<TextBox>(f, "textBoxName").Text = "late show";
                     MainWindowTests.Field<DateTimePicker>(f, "dateTimePickerDate").Value = date;

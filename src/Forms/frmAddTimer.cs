@@ -194,10 +194,10 @@ namespace DreamboxManagerSuite.Forms
             this.pictureBoxSelectServiceButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.pictureBoxSelectServiceButton.TabIndex = 70;
             this.pictureBoxSelectServiceButton.TabStop = false;
-            this.pictureBoxSelectServiceButton.MouseLeave += new System.EventHandler(this.pictureBox1_MouseLeave);
-            this.pictureBoxSelectServiceButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseDown);
-            this.pictureBoxSelectServiceButton.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseUp);
-            this.pictureBoxSelectServiceButton.MouseEnter += new System.EventHandler(this.pictureBox1_MouseEnter);
+            this.pictureBoxSelectServiceButton.MouseLeave += new System.EventHandler(this.pictureBoxSelectServiceButton_MouseLeave);
+            this.pictureBoxSelectServiceButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBoxSelectServiceButton_MouseDown);
+            this.pictureBoxSelectServiceButton.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pictureBoxSelectServiceButton_MouseUp);
+            this.pictureBoxSelectServiceButton.MouseEnter += new System.EventHandler(this.pictureBoxSelectServiceButton_MouseEnter);
             // 
             // textBoxName
             // 
@@ -718,20 +718,20 @@ namespace DreamboxManagerSuite.Forms
                         radioButtonRepeateTypeDaily.Checked = true;
                     else
                     {
-                        Byte Test = cE2Timer.Repeated;
+                        Byte repeatedByte = cE2Timer.Repeated;
                         int NumberOfDays = 0;
                         int weekDay = 0;
                         List<int> Days = new List<int>();
                         for (int bitTest = 0; bitTest < 7; bitTest++)
                         {
-                            if (Test == 1)
+                            if (repeatedByte == 1)
                                 weekDay = bitTest;
-                            if ((Test & 1) == 1)
+                            if ((repeatedByte & 1) == 1)
                             {
                                 Days.Add(bitTest);
                                 NumberOfDays++;
                             }
-                            Test =Convert.ToByte(Test>>1);
+                            repeatedByte =Convert.ToByte(repeatedByte>>1);
                         }
 
                         if (NumberOfDays == 1)
@@ -919,23 +919,23 @@ namespace DreamboxManagerSuite.Forms
         #endregion
 
         #region picturebox
-        private void pictureBox1_MouseEnter(object sender, EventArgs e)
+        private void pictureBoxSelectServiceButton_MouseEnter(object sender, EventArgs e)
         {
             pictureBoxSelectServiceButton.Cursor = Cursors.Default;
             pictureBoxSelectServiceButton.Image = Properties.Resources.SearchEnter;
         }
 
-        private void pictureBox1_MouseLeave(object sender, EventArgs e)
+        private void pictureBoxSelectServiceButton_MouseLeave(object sender, EventArgs e)
         {
             pictureBoxSelectServiceButton.Image = Properties.Resources.Search;
         }
 
-        private void pictureBox1_MouseDown(object sender, MouseEventArgs e)
+        private void pictureBoxSelectServiceButton_MouseDown(object sender, MouseEventArgs e)
         {
             pictureBoxSelectServiceButton.Image = Properties.Resources.SearchDown;
         }
 
-        private void pictureBox1_MouseUp(object sender, MouseEventArgs e)
+        private void pictureBoxSelectServiceButton_MouseUp(object sender, MouseEventArgs e)
         {
             pictureBoxSelectServiceButton.Image = Properties.Resources.SearchEnter;
 
