@@ -253,13 +253,11 @@ namespace DreamboxManagerSuite.Forms
 
 			if(this.commandType == TelnetInterfaceCommandType.Upgrade)
 			{
-				SetText(string.Format(
-					clsLanguage.GetString("Upgrade command was processed successfully.\n")));
+				SetText(clsLanguage.GetString("Upgrade command was processed successfully.\n"));
 			}
 			else
 			{
-				SetText(string.Format(
-					clsLanguage.GetString("IPKG command was processed successfully.\n")));
+				SetText(clsLanguage.GetString("IPKG command was processed successfully.\n"));
 			}
 
 			SetCursor(Cursors.Default);
