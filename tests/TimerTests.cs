@@ -158,7 +158,7 @@ namespace DreamboxManagerSuite.Tests
         }
 
         /// <summary>
-        /// The EPG switches "Add to timer" into "Remove timer" (frmMain.4.cs) when isInTimerList
+        /// The EPG switches "Add to timer" into "Remove timer" (frmMain.TVAndPlayer.cs) when isInTimerList
         /// finds a timer and getTimerType accepts it. Stand-in timers run from 5 minutes before
         /// their event to 10 minutes after it, so they overlap both neighbours.
         /// </summary>
