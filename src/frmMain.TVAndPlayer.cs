@@ -164,7 +164,7 @@ namespace DreamboxManagerSuite {
         }
 
         private void toolStripButtonTV_Click(object sender, EventArgs e) {
-            ActivePanel = SuitePanel.TV;
+            ActivePanel = SuitePanel.Television;
             setPanelControls();
         }
 
@@ -201,7 +201,7 @@ namespace DreamboxManagerSuite {
         {
             // The layout is only rebuilt while the TV panel is shown. Otherwise the checked state
             // just persists until the panel is next set up.
-            if (ActivePanel == SuitePanel.TV)
+            if (ActivePanel == SuitePanel.Television)
                 switchTVEPGListPosition(switchVLCEPGListPositionToolStripMenuItem.Checked);
         }
 

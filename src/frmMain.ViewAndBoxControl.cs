@@ -10,7 +10,7 @@ using DreamboxManagerSuite.Properties;
 
 namespace DreamboxManagerSuite {
     public partial class frmMain : Form {
-        private enum SuitePanel { Television, Movie, Timer, Plugin, TV = Television, menuStripMain = Television };
+        private enum SuitePanel { Television, Movie, Timer, Plugin };
 
         private vlcPanelHandle panelVLCHandle;
 

@@ -66,9 +66,9 @@ namespace DreamboxManagerSuite
         private string DragDropMoviePathAddToDownloadlist = null;
 
         /// <summary>
-        /// Starts at the menuStripMain member of SuitePanel rather than at the enum's zero value.
+        /// Starts at the TV panel, the one the window shows first.
         /// </summary>
-        private SuitePanel ActivePanel = SuitePanel.menuStripMain; 
+        private SuitePanel ActivePanel = SuitePanel.Television; 
 
         /// <summary>
         /// Starts null, like the download worker. It must be assigned before any call through it.
