@@ -88,7 +88,7 @@ namespace DreamboxManagerSuite
                         elapsedrect.Y += spacestart;
                         elapsedrect.Height = timefont.Height + 1;
 
-                        RectangleF elapsedclip = (RectangleF)elapsedrect;
+                        RectangleF elapsedclip = elapsedrect;
                         // Subtracting the negative X widens the clip by X, and X is then set to 0.
                         // The clip therefore runs from the control's left edge to the right edge
                         // of the text. For example, with X = 50 and Width = 80, the clip becomes
@@ -112,7 +112,7 @@ namespace DreamboxManagerSuite
                         remainrect.Y += spacestart;
                         remainrect.Height = timefont.Height + 1;
 
-                        RectangleF remainclip = (RectangleF)remainrect;
+                        RectangleF remainclip = remainrect;
                         // This uses the same clip widening as for the elapsed text: the clip runs
                         // from 0 to the right edge of the remain text.
                         remainclip.Width -= -remainclip.X;
@@ -200,8 +200,8 @@ namespace DreamboxManagerSuite
                         SizeF percentsize = e.Graphics.MeasureString(percentstring, timefont);
                         // The percent text is centered on the bar, plus one pixel in each
                         // direction.
-                        RectangleF percentrectangle = new RectangleF(progressrect.X + 1 + (float)progressrect.Width / 2 - (float)percentsize.Width / 2,
-                                                            progressrect.Y + 1 + (float)progressrect.Height / 2 - (float)percentsize.Height / 2,
+                        RectangleF percentrectangle = new RectangleF(progressrect.X + 1 + (float)progressrect.Width / 2 - percentsize.Width / 2,
+                                                            progressrect.Y + 1 + (float)progressrect.Height / 2 - percentsize.Height / 2,
                                                             percentsize.Width,
                                                             percentsize.Height);
                         e.Graphics.DrawString(percentstring, timefont, Brushes.Black, percentrectangle);
@@ -219,7 +219,7 @@ namespace DreamboxManagerSuite
                         speedrect.Y += spacestart;
                         speedrect.Height = timefont.Height + 1;
 
-                        RectangleF speedclip = (RectangleF)speedrect;
+                        RectangleF speedclip = speedrect;
                         speedclip.Width -= -speedclip.X;
                         speedclip.X = 0;
 
@@ -803,7 +803,7 @@ namespace DreamboxManagerSuite
                     Guid tempguid = Guid.NewGuid();
                     // The leading dot, the GUID and the fixed suffix give a unique marker name
                     // that matches the watcher filter.
-                    string tempfilename = String.Format(".{0}{1}", tempguid.ToString(), "_dbmstempfile.dbms");
+                    string tempfilename = String.Format(".{0}{1}", tempguid, "_dbmstempfile.dbms");
                     this.DragDropMovieTempFilename = Path.Combine(temppath, tempfilename);
 
                     // create temp-file
@@ -942,7 +942,7 @@ namespace DreamboxManagerSuite
                     // silently.
                     if (ftptype == FTPType.Download)
                     {
-                        fileexist = clsFTPClient.GetFTPFileSize(remote, this.cProfile) == -1 ? false : true;
+                        fileexist = clsFTPClient.GetFTPFileSize(remote, this.cProfile) != -1;
                     }
                     else
                     {

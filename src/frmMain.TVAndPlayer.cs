@@ -485,7 +485,7 @@ namespace DreamboxManagerSuite {
             // 8001 using the service reference as the path.
             string URL = String.Format("http://{0}:{1}@{2}:8001/{3}", cProfile.Username, cProfile.Password, cProfile.IP, Service.E2EventServiceReference);
             // The first argument is true only when selection mode index 0 is chosen.
-            playService((toolStripComboBoxSelectionMode.SelectedIndex == 0 ? 1 : 0) != 0, URL);
+            playService(toolStripComboBoxSelectionMode.SelectedIndex == 0, URL);
         }
 
         private void playMovieService() {

@@ -76,7 +76,7 @@ namespace DreamboxManagerSuite
             {
                 // Seeks by the raw trackbar value, so the trackbar range must match what
                 // setPosition expects.
-                this.player.setPosition((int)this.trackBarMoviePosition.Value);
+                this.player.setPosition(this.trackBarMoviePosition.Value);
             }
         }
 
