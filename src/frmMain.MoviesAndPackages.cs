@@ -121,17 +121,17 @@ namespace DreamboxManagerSuite
 
                 // DisplayMember and ValueMember are set before DataSource so the list binds to
                 // E2Location straight away.
-                ComboBox tscmbb = (ComboBox)toolStripComboBoxLocations.Control;
-                tscmbb.DisplayMember = "E2Location";
-                tscmbb.ValueMember = "E2Location";
-                tscmbb.DataSource = locationList.getLocationList(e.Result);
+                ComboBox locationComboBoxControl = (ComboBox)toolStripComboBoxLocations.Control;
+                locationComboBoxControl.DisplayMember = "E2Location";
+                locationComboBoxControl.ValueMember = "E2Location";
+                locationComboBoxControl.DataSource = locationList.getLocationList(e.Result);
 
                 //Default
-                if (tscmbb.DataSource == null)
+                if (locationComboBoxControl.DataSource == null)
                 {
                     List<clsLocation> loc = new List<clsLocation>();
                     loc.Add(new Classes.clsLocation("/hdd/movie/"));
-                    tscmbb.DataSource = loc;
+                    locationComboBoxControl.DataSource = loc;
                 }
             }
             else
@@ -147,11 +147,7 @@ namespace DreamboxManagerSuite
         {
             if (e.Error == null)
             {
-                // This first parse has its result discarded; the grid is bound to the result of
-                // the second call below.
                 clsMovieList mlist = new clsMovieList();
-                mlist.getMovieList(e.Result);
-
                 dataGridViewMovielist.DataSource = mlist.getMovieList(e.Result);
             }
             else
@@ -208,7 +204,7 @@ namespace DreamboxManagerSuite
         {
             if (dataGridViewMovielist.CurrentCell != null)
             {
-                clsMovie m = (clsMovie)((dataGridViewMovielist.CurrentRow.DataBoundItem));
+                clsMovie m = (clsMovie)dataGridViewMovielist.CurrentRow.DataBoundItem;
 
                 if (MessageBox.Show(string.Format(clsLanguage.GetString("Do you really want to delete the movie '{0}'?"), m.Title), "DreamboxManagerSuite", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
@@ -279,44 +275,42 @@ namespace DreamboxManagerSuite
             {
                 if (Settings.Default.VLCDeinterlace != prevDeinterlacing)
                 {
-                    ToolStripMenuItem tmpTsmi;
+                    ToolStripMenuItem menuItem;
 
                     // The setting value is used as the position in the drop-down, while the Tag of
                     // that item holds the value passed to selectDeinterlacer.
-                    tmpTsmi = (ToolStripMenuItem)deinterlaceToolStripMenuItem.DropDownItems[prevDeinterlacing];
-                    tmpTsmi.Checked = false;
+                    menuItem = (ToolStripMenuItem)deinterlaceToolStripMenuItem.DropDownItems[prevDeinterlacing];
+                    menuItem.Checked = false;
 
-                    tmpTsmi = (ToolStripMenuItem)deinterlaceToolStripMenuItem.DropDownItems[Settings.Default.VLCDeinterlace];
-                    tmpTsmi.Checked = true;
+                    menuItem = (ToolStripMenuItem)deinterlaceToolStripMenuItem.DropDownItems[Settings.Default.VLCDeinterlace];
+                    menuItem.Checked = true;
 
-                    selectDeinterlacer(Convert.ToInt32(tmpTsmi.Tag));
+                    selectDeinterlacer(Convert.ToInt32(menuItem.Tag));
                 }
 
                 if (Settings.Default.RadioVisualizations != prevRadioVisu)
                 {
-                    ToolStripMenuItem tmpTsmi;
+                    ToolStripMenuItem menuItem;
 
-                    tmpTsmi = (ToolStripMenuItem)radioVisualizationToolStripMenuItem.DropDownItems[prevRadioVisu];
-                    tmpTsmi.Checked = false;
+                    menuItem = (ToolStripMenuItem)radioVisualizationToolStripMenuItem.DropDownItems[prevRadioVisu];
+                    menuItem.Checked = false;
 
-                    tmpTsmi = (ToolStripMenuItem)radioVisualizationToolStripMenuItem.DropDownItems[Settings.Default.RadioVisualizations];
-                    tmpTsmi.Checked = true;
+                    menuItem = (ToolStripMenuItem)radioVisualizationToolStripMenuItem.DropDownItems[Settings.Default.RadioVisualizations];
+                    menuItem.Checked = true;
 
-                    selectRadioVisuItem(Convert.ToInt32(tmpTsmi.Tag));
+                    selectRadioVisuItem(Convert.ToInt32(menuItem.Tag));
                 }
 
                 if (Options.ProfileChanged)
                 {
-                    ArrayList tmpProfiles = Settings.Default.Profile;
-
-                    ComboBox tscmbb = (ComboBox)toolStripComboBoxProfiles.Control;
+                    ComboBox profileComboBoxControl = (ComboBox)toolStripComboBoxProfiles.Control;
 
                     // The DataSource is cleared first so binding the same ArrayList again actually
                     // refreshes the profile combo.
-                    tscmbb.DataSource = null;
-                    tscmbb.DisplayMember = "ProfileName";
-                    tscmbb.ValueMember = "ProfileName";
-                    tscmbb.DataSource = tmpProfiles;
+                    profileComboBoxControl.DataSource = null;
+                    profileComboBoxControl.DisplayMember = "ProfileName";
+                    profileComboBoxControl.ValueMember = "ProfileName";
+                    profileComboBoxControl.DataSource = Settings.Default.Profile;
                 }
             }
         }
@@ -427,11 +421,11 @@ namespace DreamboxManagerSuite
                     highlight = new SolidBrush(Color.Blue);
                 }
 
-                object tmp = clsCustomDataGridViewPlugins.Rows[e.RowIndex].Cells[3].Value;
+                object descriptionValue = clsCustomDataGridViewPlugins.Rows[e.RowIndex].Cells[3].Value;
 
-                if (tmp != null)
+                if (descriptionValue != null)
                 {
-                    string value = tmp.ToString();
+                    string value = descriptionValue.ToString();
 
                     //Change this font
                     using (var helperFont = new Font(Font.Name, 9, FontStyle.Regular))
@@ -452,13 +446,13 @@ namespace DreamboxManagerSuite
                         textBounds.Height = (textBounds.Height / helperFont.Height) * helperFont.Height - 5;
 
                         //Workaround
-                        RectangleF BB = textBounds;
-                        BB.Width -= -BB.X;
-                        BB.X = 0;
+                        RectangleF clip = textBounds;
+                        clip.Width -= -clip.X;
+                        clip.X = 0;
                         var oldClip = e.Graphics.ClipBounds;
                         // The clip covers only the text area; the old clip is put back after
                         // drawing so the rest of the row paints normally.
-                        e.Graphics.SetClip(BB);
+                        e.Graphics.SetClip(clip);
                         e.Graphics.DrawString(value, helperFont, highlight, textBounds);
                         e.Graphics.SetClip(oldClip);
 
@@ -577,7 +571,7 @@ namespace DreamboxManagerSuite
                 clsCustomDataGridViewPlugins.DataSource = list;
 
                 //Find old row, select it and set first displayed row to selected row
-                if (Pluginlist.RowIndex != 0 && list.Count() > Pluginlist.RowIndex)
+                if (Pluginlist.RowIndex != 0 && list.Count > Pluginlist.RowIndex)
                 {
                     clsCustomDataGridViewPlugins.CurrentCell.Selected = false;
                     clsCustomDataGridViewPlugins.Rows[Pluginlist.RowIndex].Selected = true;

@@ -24,10 +24,6 @@ namespace DreamboxManagerSuite {
 
         private void startPluginSearch()
         {
-            ComboBox cb = (ComboBox)toolStripComboBoxViewPluginlist.Control;
-            // cbindex is read but not used below.
-            int cbindex = cb.SelectedIndex;
-
             // The data source is detached before the filter changes, so the grid rebinds to the
             // freshly filtered list.
             clsCustomDataGridViewPlugins.DataSource = null;
@@ -222,11 +218,11 @@ namespace DreamboxManagerSuite {
             symbolsToolStripMenuItem.Checked = false;
             symbolsAndTextToolStripMenuItem.Checked = false;
             textToolStripMenuItem.Checked = false;
-            ToolStripMenuItem tsmi = (ToolStripMenuItem)sender;
-            tsmi.Checked = true;
+            ToolStripMenuItem menuItem = (ToolStripMenuItem)sender;
+            menuItem.Checked = true;
             // The menu item's Tag holds the display mode: 0 for symbols, 1 for symbols and text,
             // anything else for text only.
-            int tag = Convert.ToInt32(tsmi.Tag);
+            int tag = Convert.ToInt32(menuItem.Tag);
             setSymboleTextToolStripMain(tag);
             Settings.Default.SymboleTextToolStripMain = tag;
         }
@@ -237,16 +233,16 @@ namespace DreamboxManagerSuite {
             else if(symbolIndex == 1) symbolsAndTextToolStripMenuItem.Checked = true;
             else textToolStripMenuItem.Checked = true;
 
-            ToolStripItemDisplayStyle tsids;
+            ToolStripItemDisplayStyle displayStyle;
             if(symbolIndex == 0)
-                tsids = ToolStripItemDisplayStyle.Image;
+                displayStyle = ToolStripItemDisplayStyle.Image;
             else if(symbolIndex == 1)
-                tsids = ToolStripItemDisplayStyle.ImageAndText;
+                displayStyle = ToolStripItemDisplayStyle.ImageAndText;
             else
-                tsids = ToolStripItemDisplayStyle.Text;
+                displayStyle = ToolStripItemDisplayStyle.Text;
 
             toolStripButtonTV.DisplayStyle = toolStripButtonMovies.DisplayStyle = toolStripButtonTimerlist.DisplayStyle =
-                        toolStripButtonPlugins.DisplayStyle = tsids;
+                        toolStripButtonPlugins.DisplayStyle = displayStyle;
         }
 
 
