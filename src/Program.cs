@@ -13,12 +13,10 @@ namespace DreamboxManagerSuite
         {
             // The version string is compared with the stored one to detect a first run after an
             // update.
-            System.Reflection.Assembly oAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-            System.Version AppVersion = oAssembly.GetName().Version;
-            string AppVersionStr = AppVersion.ToString();
+            string AppVersionStr = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             try
             {
-                if (Properties.Settings.Default.ApplicationVersion != AppVersion.ToString())
+                if (Properties.Settings.Default.ApplicationVersion != AppVersionStr)
                 {
                     // Upgrade pulls settings from the previous version's store, then the new
                     // version is saved so it runs once per version.

@@ -644,9 +644,9 @@ namespace DreamboxManagerSuite
 
         private void toolStripTextBoxEPGSearch_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Enter (character 13) starts the search. The text is selected so the next typed query
+            // Enter starts the search. The text is selected so the next typed query
             // replaces it, and marking the key handled stops it from being processed further.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == '\r')
             {
                 e.Handled = true;
                 toolStripTextBoxEPGSearch.SelectionStart = 0;
@@ -656,8 +656,8 @@ namespace DreamboxManagerSuite
         }
         private void startEPGSearch()
         {
-            string _Searchstring = toolStripTextBoxEPGSearch.Text;
-            if (_Searchstring.Length > 0)
+            string searchString = toolStripTextBoxEPGSearch.Text;
+            if (searchString.Length > 0)
             {
                 dataGridViewEPG.DataSource = null;
                 // During a search the title column shows the channel together with the
@@ -670,7 +670,7 @@ namespace DreamboxManagerSuite
                 SetCursorInContainer(splitContainerTV.Panel1, System.Windows.Forms.Cursors.WaitCursor);
                 SetCursorInContainer(splitContainerVLC.Panel1, System.Windows.Forms.Cursors.WaitCursor);
                 SetLoadingImageVisible(pictureBoxLoadingEPG, true);
-                clsWebDreamboxClient WebClient = new clsWebDreamboxClient(this.cProfile, string.Format("/web/epgsearch?search={0}", Uri.EscapeDataString(_Searchstring)));
+                clsWebDreamboxClient WebClient = new clsWebDreamboxClient(this.cProfile, string.Format("/web/epgsearch?search={0}", Uri.EscapeDataString(searchString)));
                 WebClient.DownloadStringCompleted += new DownloadStringCompletedEventHandler(WebClient_DownloadEPGList_Complete);
                 WebClient.DownloadStringAsync();
             }
@@ -695,12 +695,11 @@ namespace DreamboxManagerSuite
             frmProfile.ShowDialog();
             // The profile combo box is rebound after the dialog closes so it shows the profiles as
             // they were edited and saved.
-            ArrayList _aList = Settings.Default.Profile;
             var profileComboBoxControl = (ComboBox)toolStripComboBoxProfiles.Control;
             profileComboBoxControl.DataSource = null;
             profileComboBoxControl.DisplayMember = "ProfileName";
             profileComboBoxControl.ValueMember = "ProfileName";
-            profileComboBoxControl.DataSource = _aList;
+            profileComboBoxControl.DataSource = Settings.Default.Profile;
         }
         #endregion
 

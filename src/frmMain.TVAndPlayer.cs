@@ -63,7 +63,7 @@ namespace DreamboxManagerSuite {
             splitContainerMovielist.Visible = false;
             splitContainerPlugin.Visible = false;
 
-            panelVLCHandle = new vlcPanelHandle { formHandle = this };
+            panelVLCHandle = new vlcPanelHandle { mainForm = this };
             panelVLCHandle.AssignHandle(panelVLC.Handle);
         }
 

@@ -17,11 +17,11 @@ namespace DreamboxManagerSuite
         /// Builds a fresh VLC instance for every service, because deinterlace and visualisation
         /// options can only be passed when the instance is created.
         /// </summary>
-        private void playService(bool TVModus, string url)
+        private void playService(bool tvMode, string url)
         {
             // Recreates the instance with the current menu choices; if creation fails, instance is
             // left null and the else branch below reports it.
-            InitializeVLC(TVModus);
+            InitializeVLC(tvMode);
 
             if (this.instance != null)
             {
@@ -139,10 +139,10 @@ namespace DreamboxManagerSuite
         }
 
         /// <summary>
-        /// value is true for TV and false for radio; the choice selects between the deinterlace and
+        /// tvMode is true for TV and false for radio; the choice selects between the deinterlace and
         /// visualisation option sets.
         /// </summary>
-        private void InitializeVLC(bool value)
+        private void InitializeVLC(bool tvMode)
         {
             // The player is released before the instance it was created from.
             if (this.instance != null)
@@ -159,7 +159,7 @@ namespace DreamboxManagerSuite
 
             var VLCPath = VlcHelpers.QueryVlcInstallPath;
             string[] VLCOptions;
-            if (value)
+            if (tvMode)
             {
                 // Indexed by the position of the checked item in the deinterlace menu; entry 0 is
                 // empty and means no filter, so the menu order must match this array.

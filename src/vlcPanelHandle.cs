@@ -10,7 +10,7 @@ namespace DreamboxManagerSuite
     {
         private const int WM_RBUTTONDOWN = 0x0204;
         private const int WM_PARENTNOTIFY = 0x210;
-        public frmMain formHandle = null;
+        public frmMain mainForm = null;
         private bool full = false;
 
         protected override void WndProc(ref Message m)
@@ -21,10 +21,10 @@ namespace DreamboxManagerSuite
             {
                 if (m.WParam.ToInt32() == WM_RBUTTONDOWN)
                 {
-                    // Each right-click toggles between full screen and windowed; formHandle must
+                    // Each right-click toggles between full screen and windowed; mainForm must
                     // be set before the first click.
                     full = !full;
-                    formHandle.vlcFullscreen(full);
+                    mainForm.vlcFullscreen(full);
                 }
             }
             else { base.WndProc(ref m); }
