@@ -14,8 +14,8 @@ namespace DreamboxManagerSuite
     {
         /// <summary>
         /// Draws the timer details as text below the standard cells. The row height must leave
-        /// space for three lines: the header line, then description and length, then location and
-        /// time.
+        /// space for three lines: the header line, then location and after-event action, then time
+        /// and state.
         /// </summary>
         private void dataGridViewTimerlist_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
@@ -46,24 +46,24 @@ namespace DreamboxManagerSuite
                 // Column indexes 1 to 6 are fixed, so reordering the grid columns breaks this
                 // layout.
                 object objName = dataGridViewTimerlist.Rows[e.RowIndex].Cells[1].Value;
-                object objChannel = dataGridViewTimerlist.Rows[e.RowIndex].Cells[2].Value;
+                object objDescription = dataGridViewTimerlist.Rows[e.RowIndex].Cells[2].Value;
                 object objTime = dataGridViewTimerlist.Rows[e.RowIndex].Cells[3].Value;
-                object objLocation = dataGridViewTimerlist.Rows[e.RowIndex].Cells[4].Value;
-                object objLength = dataGridViewTimerlist.Rows[e.RowIndex].Cells[5].Value;
-                object objDescription = dataGridViewTimerlist.Rows[e.RowIndex].Cells[6].Value;
+                object objState = dataGridViewTimerlist.Rows[e.RowIndex].Cells[4].Value;
+                object objLocation = dataGridViewTimerlist.Rows[e.RowIndex].Cells[5].Value;
+                object objAfterEvent = dataGridViewTimerlist.Rows[e.RowIndex].Cells[6].Value;
 
-                if ((objName != null) && (objChannel != null) && (objTime != null) && (objLocation != null) && (objLength != null) && (objDescription != null))
+                if ((objName != null) && (objDescription != null) && (objTime != null) && (objState != null) && (objLocation != null) && (objAfterEvent != null))
                 {
                     // Retrieve attributes of the current row lists value
                     var lName = objName.ToString();
-                    var lChannel = objChannel.ToString();
-                    var lTime = objTime.ToString();
-                    // The channel is appended only when present. For example, "News" with "ZDF"
-                    // gives "News:ZDF", and with an empty channel gives "News".
-                    var lHeader = string.Format("{0}{1}", lName, (lChannel.Length > 0) ? string.Format(":{0}", lChannel) : "");
-                    var lLocation = objLocation.ToString();
-                    var lLength = objLength.ToString();
                     var lDescription = objDescription.ToString();
+                    var lTime = objTime.ToString();
+                    // The description is appended only when present. For example, "News" with
+                    // "Weather" gives "News:Weather", and with an empty description gives "News".
+                    var lHeader = string.Format("{0}{1}", lName, (lDescription.Length > 0) ? string.Format(":{0}", lDescription) : "");
+                    var lState = objState.ToString();
+                    var lLocation = objLocation.ToString();
+                    var lAfterEvent = objAfterEvent.ToString();
 
                     var lYoffset = 3;
 
@@ -93,11 +93,11 @@ namespace DreamboxManagerSuite
                     e.Graphics.DrawString(lHeader, headerfont, brush, myBounds);
 
                     var mySize = new SizeF((bounds.Width - dataGridViewTimerlist.HorizontalScrollingOffset), e.InheritedRowStyle.Font.Height);
-                    var mySize2 = e.Graphics.MeasureString(lDescription, e.InheritedRowStyle.Font, mySize);
+                    var mySize2 = e.Graphics.MeasureString(lAfterEvent, e.InheritedRowStyle.Font, mySize);
 
                     Rectangle myBounds2 = bounds;
-                    // Right-aligns the description, using its measured width from the edge of the
-                    // visible columns.
+                    // Right-aligns the after-event action, using its measured width from the edge
+                    // of the visible columns.
                     myBounds2.X = bounds.Width - dataGridViewTimerlist.HorizontalScrollingOffset - Convert.ToInt32(mySize2.Width);
                     myBounds2.Width = Convert.ToInt32(mySize2.Width);
                     myBounds2.Y = myBounds2.Y + (bounds.Height - e.InheritedRowStyle.Padding.Bottom + myBounds.Height + 3 - lYoffset);
@@ -108,11 +108,12 @@ namespace DreamboxManagerSuite
                     cstBounds2.X = 0;
 
                     e.Graphics.SetClip(cstBounds2);
-                    e.Graphics.DrawString(lDescription, font, brush, myBounds2);
+                    e.Graphics.DrawString(lAfterEvent, font, brush, myBounds2);
 
                     Rectangle myBounds3 = bounds;
                     myBounds3.X -= dataGridViewTimerlist.HorizontalScrollingOffset;
-                    // Length text stops 10 px before the description, so the two do not overlap.
+                    // Location text stops 10 px before the after-event action, so the two do not
+                    // overlap.
                     myBounds3.Width = myBounds2.Left - 10;
                     myBounds3.Y = myBounds3.Y + (bounds.Height - e.InheritedRowStyle.Padding.Bottom + myBounds.Height + 3 - lYoffset);
                     myBounds3.Height = font.Height;
@@ -121,15 +122,15 @@ namespace DreamboxManagerSuite
                     cstBounds3.X = 0;
 
                     e.Graphics.SetClip(cstBounds3);
-                    e.Graphics.DrawString(lLength, font, brush, myBounds3);
+                    e.Graphics.DrawString(lLocation, font, brush, myBounds3);
 
-                    var mySize3 = e.Graphics.MeasureString(lLocation, e.InheritedRowStyle.Font, mySize);
+                    var mySize3 = e.Graphics.MeasureString(lState, e.InheritedRowStyle.Font, mySize);
 
                     Rectangle myBounds4 = bounds;
                     myBounds4.X = bounds.Width - dataGridViewTimerlist.HorizontalScrollingOffset - Convert.ToInt32(mySize3.Width);
                     myBounds4.Width = myBounds4.Width + dataGridViewTimerlist.HorizontalScrollingOffset;
-                    // The third line sits below the header and the description line, with a 6 px
-                    // gap in total.
+                    // The third line sits below the header and the location line, with a 6 px gap
+                    // in total.
                     myBounds4.Y = myBounds4.Y + (bounds.Height - e.InheritedRowStyle.Padding.Bottom + myBounds.Height + myBounds2.Height + 6 - lYoffset);
                     myBounds4.Height = font.Height;
 
@@ -138,11 +139,11 @@ namespace DreamboxManagerSuite
                     cstBounds4.X = 0;
 
                     e.Graphics.SetClip(cstBounds4);
-                    e.Graphics.DrawString(lLocation, font, brush, myBounds4);
+                    e.Graphics.DrawString(lState, font, brush, myBounds4);
 
                     Rectangle myBounds5 = bounds;
                     myBounds5.X -= dataGridViewTimerlist.HorizontalScrollingOffset;
-                    // Time ends 10 px before the right-aligned location.
+                    // Time ends 10 px before the right-aligned state.
                     myBounds5.Width = myBounds4.Left - 10;
                     myBounds5.Y = myBounds5.Y + (bounds.Height - e.InheritedRowStyle.Padding.Bottom + myBounds.Height + myBounds2.Height + 6 - lYoffset);
                     myBounds5.Height = font.Height;
@@ -248,9 +249,9 @@ namespace DreamboxManagerSuite
             SetCursorInContainer(splitContainerTimerlist.Panel1, Cursors.Default);
             if (e.Error == null)
             {
-                var gresult = new clsE2SimpleXMLResult(e.Result);
-                MessageBox.Show(string.Format("{0}\n\n{1}", clsLanguage.GetString("Webinterface response:"), gresult.StateText), "DreamboxManagerSuite", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                if (gresult.State == true)
+                var result = new clsE2SimpleXMLResult(e.Result);
+                MessageBox.Show(string.Format("{0}\n\n{1}", clsLanguage.GetString("Webinterface response:"), result.StateText), "DreamboxManagerSuite", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                if (result.State == true)
                     GetTimerList();
             }
             else
