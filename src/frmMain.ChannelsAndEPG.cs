@@ -205,7 +205,7 @@ namespace DreamboxManagerSuite
                 if (cellEPGDescriptionValue != null)
                 {
                     string e2eventdescription = cellEPGDescriptionValue.ToString();
-                    using (Font fontWeight = new Font(this.Font.Name, 9F, FontStyle.Regular))
+                    using (Font descriptionFont = new Font(this.Font.Name, 9F, FontStyle.Regular))
                     {
 
                         Rectangle rect = rectRowBounds;
@@ -221,7 +221,7 @@ namespace DreamboxManagerSuite
                         // The band is rounded down to whole text lines, so a partly visible line
                         // is never drawn. For example, a 40 pixel band with a 15 pixel font height
                         // keeps 30 pixels, two lines.
-                        rect.Height = (rect.Height / fontWeight.Height) * fontWeight.Height;
+                        rect.Height = (rect.Height / descriptionFont.Height) * descriptionFont.Height;
 
                         // calculate the clip area; the area the text will be drawn in
                         RectangleF clip = rect;
@@ -233,7 +233,7 @@ namespace DreamboxManagerSuite
 
                         // draw the string
                         e.Graphics.SetClip(clip); // only draw in clip rect
-                        e.Graphics.DrawString(e2eventdescription, fontWeight, b2, rect);
+                        e.Graphics.DrawString(e2eventdescription, descriptionFont, b2, rect);
                         e.Graphics.SetClip(region); // restore clipping region
 
                         // dynamically adjust height of row if necessary
@@ -241,7 +241,7 @@ namespace DreamboxManagerSuite
                         // The row height is set from the measured text plus 40, which raises
                         // RowHeightChanged; that handler resizes the bottom padding, so the next
                         // paint gets a text band that fits the description.
-                        SizeF size = e.Graphics.MeasureString(e2eventdescription, fontWeight, maxSize);
+                        SizeF size = e.Graphics.MeasureString(e2eventdescription, descriptionFont, maxSize);
                         dataGridViewEPG.Rows[e.RowIndex].Height = (int)size.Height + 40;
 
                         // check if in Timerlist

@@ -468,8 +468,8 @@ namespace DreamboxManagerSuite
             this.splitContainerPlugin.Dock = DockStyle.Fill;
 
             //Add Homepage linklabel to the main menu strip
-            ToolStripControlHost item1 = new ToolStripControlHost(linkLabelHomepage, "linkLabelHomepage");
-            this.menuStripMain.Items.Add(item1);
+            ToolStripControlHost homepageHost = new ToolStripControlHost(linkLabelHomepage, "linkLabelHomepage");
+            this.menuStripMain.Items.Add(homepageHost);
             this.menuStripMain.Items["linkLabelHomepage"].AutoSize = true;
             this.menuStripMain.Items["linkLabelHomepage"].Alignment = ToolStripItemAlignment.Right;
         }
