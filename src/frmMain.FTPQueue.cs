@@ -50,10 +50,10 @@ namespace DreamboxManagerSuite
                 // Cell 2 holds the last clsFTPProgressChanged for the transfer. It is null when
                 // the row is not transferring, and then the row shrinks back to the template
                 // height.
-                Object o = dataGridViewMovieDownload.Rows[e.RowIndex].Cells[2].Value;
-                if (o != null)
+                Object progressValue = dataGridViewMovieDownload.Rows[e.RowIndex].Cells[2].Value;
+                if (progressValue != null)
                 {
-                    clsFTPProgressChanged ftpprogresschanged = (clsFTPProgressChanged)o;
+                    clsFTPProgressChanged ftpprogresschanged = (clsFTPProgressChanged)progressValue;
 
                     string timestring_elapsed = string.Format("{0} {1}", ftpprogresschanged.ElapsedTime, clsLanguage.GetString("elapsed"));
 
@@ -343,9 +343,9 @@ namespace DreamboxManagerSuite
             // progress data for the running row.
             if (e.UserState.GetType() == typeof(clsFTPTransferMessages))
             {
-                clsFTPTransferMessages e1 = (clsFTPTransferMessages)e.UserState;
-                this.richTextBoxFTPLog.SelectionColor = e1.TextColor;
-                this.richTextBoxFTPLog.AppendText(e1.MessageText);
+                clsFTPTransferMessages message = (clsFTPTransferMessages)e.UserState;
+                this.richTextBoxFTPLog.SelectionColor = message.TextColor;
+                this.richTextBoxFTPLog.AppendText(message.MessageText);
                 this.richTextBoxFTPLog.ScrollToCaret();
             }
             else
@@ -354,8 +354,8 @@ namespace DreamboxManagerSuite
                 // dropped.
                 if (FTPRow != null)
                 {
-                    clsFTPProgressChanged e1 = (clsFTPProgressChanged)e.UserState;
-                    FTPRow.Cells["DownloadProgress"].Value = e1;
+                    clsFTPProgressChanged progress = (clsFTPProgressChanged)e.UserState;
+                    FTPRow.Cells["DownloadProgress"].Value = progress;
                     dataGridViewMovieDownload.InvalidateRow(FTPRow.Index);
                 }
             }
@@ -762,7 +762,7 @@ namespace DreamboxManagerSuite
         {
             if (dataGridViewMovieDownload.CurrentCell != null)
             {
-                int cr = dataGridViewMovieDownload.CurrentRow.Index;
+                int rowIndex = dataGridViewMovieDownload.CurrentRow.Index;
 
                 // The running row is not removed directly. It is marked DeleteAfterAborted and
                 // cancelled, and the completion handler removes it.
@@ -780,7 +780,7 @@ namespace DreamboxManagerSuite
                 }
                 else
                 {
-                    dataGridViewMovieDownload.Rows.RemoveAt(cr);
+                    dataGridViewMovieDownload.Rows.RemoveAt(rowIndex);
                 }
             }
 
